@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class InterimArenaLiteScript : MonoBehaviour
+{
+	public Texture loadingText;
+	
+	public Texture blackout;
+	
+	public float scaleFactorX;
+	
+	public float scaleFactorY;
+	
+	public int count;
+	
+	public InterimArenaLiteScript()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		scaleFactorX = Screen.width / 1024f;
+		scaleFactorY = Screen.height / 768f;
+		count = 0;
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	/// <summary>
+	/// Called from OnGUI, which runs several times per frame, so count tracks GUI events rather
+	/// than frames.
+	/// </summary>
+	public virtual void screenOut()
+	{
+		count++;
+		GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height), blackout);
+		GUI.DrawTexture(new Rect((Screen.width / 2) - (193.25f * scaleFactorX), (Screen.height / 2) - (29 * scaleFactorX), 386.5f * scaleFactorX, 58 * scaleFactorX), loadingText);
+		// The level loads once count passes 5, giving the black screen time to show first.
+		bool b = 5 < count;
+		if (b)
+		{
+			print("XXXXXXX<= INTERIM ARENA LITE =>XXXXXXX");
+			Application.LoadLevel("ArenaLite");
+		}
+	}
+	
+	public virtual void OnGUI()
+	{
+		screenOut();
+	}
+
+	public virtual void Main()
+	{
+	}
+}
