@@ -3,7 +3,7 @@ using UnityEngine;
 public class BikeGameController : MonoBehaviour {
 
 	public GamePlayData game;
-	public GestureRec gR;
+	public GestureRecognition gR;
 	public Vehicle2D vehicle;
 
 	private string speedText;

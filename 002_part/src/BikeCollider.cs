@@ -5,7 +5,7 @@ public class BikeCollider : MonoBehaviour
 {
 	
 	
-	public GestureRec gR;
+	public GestureRecognition gR;
 	
 	public BikeData bikeData;
 	

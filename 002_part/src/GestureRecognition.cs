@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class GestureRecognition : MonoBehaviour
+public partial class GestureRecognition : MonoBehaviour
 {
    public GamePlayData game;
    
@@ -205,7 +205,7 @@ public class GestureRecognition : MonoBehaviour
    
    private float resultDisplayW;
    
-   private float stuntTotalPercent = 0;
+   public float stuntTotalPercent = 0;
    
    private float takeOffSweetSpotZero;
    private float takeOffSweetSpotPlus100;
@@ -246,7 +246,7 @@ public class GestureRecognition : MonoBehaviour
         autoNextStuntText =  "AUTO STUNT OFF";
 
       gestureType = 1;
-      stuntType = 1;
+      SelectStunt();
       dirText = new string[5];
 
       dirText[0] = "EMPTY";
@@ -880,7 +880,7 @@ public class GestureRecognition : MonoBehaviour
                trailPS.Play(); // Play the particle system
             }
             
-            if(game.gameMode == game.GM_INAIR)
+            if(game.gameMode == game.GM_INAIR && okToStartLookingForGesture)
             {
                StartGesture();
                
@@ -1161,6 +1161,7 @@ public class GestureRecognition : MonoBehaviour
       if(gestureStatus == 7)
       {
          CheckIsInsideEndPoint();
+         EndTrick();
          gestureStatus = 0;
          targetsStart1GO.transform.localScale = new Vector3(0,0,0);  
 
@@ -2306,6 +2307,8 @@ public class GestureRecognition : MonoBehaviour
             showDebug = false;
          }
       }      
+
+      DrawArenaOverlays();
    }
    
    public virtual void  Main (){

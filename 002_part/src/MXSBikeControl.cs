@@ -28,9 +28,9 @@ public class MXSBikeControl : MonoBehaviour
 	public GameObject replayCamMidPos;
 	public TimerBarSweetspotReverse timingBar;
 	public RagDollAnimation ragdoll;
-	public DirectorCam directorCam;
+	public DirectorCamScript directorCam;
 	public GamePlayData game;
-	public GestureRec gR;
+	public GestureRecognition gR;
 	public StuntDetails sD;
 	public RiderBikeAnims riderBikeScript;
 	public BikeData bikeData;

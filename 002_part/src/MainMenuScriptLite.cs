@@ -16,7 +16,7 @@ public class MainMenuScriptLite : MonoBehaviour
 
 	public string debugText;
 
-	public RiderAndBikeColorsLite riderColors;
+	public RiderAndBikeColors riderColors;
 
 	public AudioSource audioSourceButton;
 

@@ -47,6 +47,7 @@ public class NarrativeScoring : MonoBehaviour
 
 	public virtual void SetScript(int[] scriptId)
 	{
+		narrativeID = scriptId;
 		numPages = scriptId.Length;
 		currentPage = 0;
 		print("NarrativeScoring: numPages = " + numPages);

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class RiderCollider : MonoBehaviour
 {
-	public GestureRec gR;
+	public GestureRecognition gR;
 	public float slomoRate;
 	
 	public virtual void Start() 

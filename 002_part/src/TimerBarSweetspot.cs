@@ -9,7 +9,7 @@ public class TimerBarSweetspot : MonoBehaviour {
 	
 	
 	public TimingFeedback		accuracyFeedback;
-	public GestureRec 				gR;
+	public GestureRecognition 				gR;
 	public  StuntDetails				sD;
 	
 	public  Texture		tickImage;

@@ -8,8 +8,8 @@ using UnityEngine;
 /// </summary>
 public class TimerBarSweetspotFTUE : MonoBehaviour {
 	public GamePlayData							game;
-	public TimingFeedbackFTUE				accuracyFeedback;
-	public  GestureRecFTUE 				gR;
+	public TimingFeedback				accuracyFeedback;
+	public  GestureRecognition 				gR;
 	public  StuntDetails				sD;
 	
 	public  Texture		tickImage;

@@ -16,7 +16,7 @@ public class TimerBarSweetspotReverse : MonoBehaviour {
 	private int							ignore1;
 	private int							ignore2;
 	private int							ignore3;
-	public GestureRec 					gR;
+	public GestureRecognition 					gR;
 	public  StuntDetails				sD;
 	
 	public  Texture[]		gestureExplode;
