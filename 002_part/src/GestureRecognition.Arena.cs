@@ -143,8 +143,15 @@ public partial class GestureRecognition
          riderBikeScript.PlayStuntSection(stuntType, currentStunt, false);
    }
 
+   /// <summary>
+   /// At take-off the close-up camera holds on the rider until PlayBackUpRider. The director's
+   /// status stays handed over, so taps in the air are swipes and do not kick start the bike again.
+   /// </summary>
    public virtual void  PlayCloseUpRider (){
-      directorCam.PlayCloseUpRiderFront();
+      directorCam.closeUpCam.transform.position = directorCam.closeupRiderFrontLeftPos.transform.position;
+      directorCam.closeUpCam.transform.rotation = directorCam.closeupRiderFrontLeftPos.transform.rotation;
+      directorCam.closeUpCam.active = true;
+      directorCam.gestureCam.active = false;
    }
 
    // Nearing the landing, the close-up hands back to the game camera.
@@ -165,8 +172,8 @@ public partial class GestureRecognition
 
    /// <summary>
    /// A landed stunt earns 1 star, 2 from 50% and 3 from 85%. The stunt keeps its most stars and
-   /// best score, every score adds to the points count, and landing a stunt completes the first-time
-   /// flow, which opens practice and competition.
+   /// best score, a live run's score adds to the points count and the competition's stars, and
+   /// landing a stunt completes the first-time flow, which opens practice and competition.
    /// </summary>
    public virtual void  CalculateStuntScore (){
       if(stuntTotalPercent >= 85)
@@ -175,13 +182,16 @@ public partial class GestureRecognition
          currentStars = 2;
       else
          currentStars = 1;
-      competitionStars = competitionStars + currentStars;
+      if(game.replayStuntStatus == 0)
+      {
+         competitionStars = competitionStars + currentStars;
+         PlayerPrefs.SetFloat("trophyCountPoints", PlayerPrefs.GetFloat("trophyCountPoints") + stuntTotalPercent);
+      }
 
       if(currentStars > PlayerPrefs.GetInt("stuntStars" + stuntType))
          PlayerPrefs.SetInt("stuntStars" + stuntType, currentStars);
       if(stuntTotalPercent > PlayerPrefs.GetFloat("stuntBestScore" + stuntType))
          PlayerPrefs.SetFloat("stuntBestScore" + stuntType, stuntTotalPercent);
-      PlayerPrefs.SetFloat("trophyCountPoints", PlayerPrefs.GetFloat("trophyCountPoints") + stuntTotalPercent);
       PlayerPrefs.SetInt("CompletedFTUI", 1);
 
       ReposStarsToOffscreen();
