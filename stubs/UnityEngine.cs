@@ -147,10 +147,9 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public bool isPlaying;
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2 }
 
 	public class AnimationState
 	{
@@ -270,7 +269,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics
@@ -306,7 +304,6 @@ namespace UnityEngine
 					{
 						best = near;
 						hitInfo.collider = col;
-						hitInfo.distance = near;
 					}
 				}
 			}
@@ -447,7 +444,7 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	public class GUIStyle
 	{
