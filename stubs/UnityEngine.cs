@@ -149,7 +149,7 @@ namespace UnityEngine
 		public void Play() { isPlaying = true; }
 	}
 
-	public enum WrapMode { Default = 0, Loop = 2 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public class AnimationState
 	{

@@ -8,7 +8,9 @@ public class ArenaTests
 	{
 		Scene.New(level: "Arena");
 		Arena a = Arena.Build(1, 1);
-		a.Frames(1);
+		// The opening close-up ends before the tap, and the tap still kick starts the bike.
+		a.Frames(40);
+		Assert.Equal(3, a.director.closeupRiderStatus);
 		Assert.Equal(1, a.game.stuntType);
 		a.RideToRamp();
 		Assert.Equal(a.bikeData.riding, a.bikeData.bikeStatus);

@@ -201,6 +201,13 @@ public class DemoRideAndTimingBarTests
 		Assert.Equal(marker - 200 * 0.6f + 4, IconCentre(gR, 16), 0.01);
 		Assert.Equal(marker - 200 * 1.2f + 4, IconCentre(gR, 18), 0.01);
 		Assert.True(gR.okToStartLookingForGesture);
+		// Paused: the icons hold their places, and scroll on once time runs again.
+		Time.timeScale = 0;
+		Host.Frame();
+		Assert.Equal(marker - 200 * 0.6f + 4, IconCentre(gR, 16), 0.01);
+		Time.timeScale = 1;
+		Host.Frame();
+		Assert.Equal(marker - 200 * 0.6f + 8, IconCentre(gR, 16), 0.01);
 
 		gR.stuntCheckStatus1 = 1;
 		Host.Frames(2);

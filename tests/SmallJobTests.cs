@@ -64,7 +64,7 @@ public class SmallJobTests
 	}
 
 	[Fact]
-	public void BikeThrottlesOnPressCoastsOnReleaseAndBrakesToAStopWhileRiding()
+	public void BikeRidesFromAStandstillOnPressAndBrakesToAStopOnRelease()
 	{
 		Scene.New();
 		BikeGameController controller = Bike2D();
@@ -72,36 +72,30 @@ public class SmallJobTests
 		Vehicle2D vehicle = controller.vehicle;
 		Host.Frame();
 		Host.Press(500, 300);
-		Host.Frames(10);
-		Assert.Equal(bikeData.stopped, bikeData.bikeStatus);
-		Assert.True(Scene.Wrote("status [STOPPED]"));
+		Host.Frame();
+		// The press at a standstill rides on, though the speed is still zero in this frame.
+		Assert.Equal(0, vehicle.speed);
+		Assert.Equal(bikeData.riding, bikeData.bikeStatus);
+		Assert.True(Scene.Wrote("status [RIDING]"));
 		Assert.True(Scene.Wrote("bikeData.bikeThrottle [ON]"));
+		Host.Frames(10);
+		Assert.Equal(bikeData.riding, bikeData.bikeStatus);
 		float speed = vehicle.speed;
 		Host.Frame();
 		Assert.True(vehicle.speed > speed);
-
-		Host.Release(500, 300);
-		Host.Frames(3);
-		speed = vehicle.speed;
-		Host.Frames(5);
-		Assert.Equal(speed, vehicle.speed);
-		Assert.True(Scene.Wrote("bikeData.bikeThrottle [OFF]"));
-
-		Host.Press(500, 300);
-		Host.Frame();
-		Assert.Equal(bikeData.riding, bikeData.bikeStatus);
-		Assert.True(Scene.Wrote("status [RIDING]"));
 		Assert.True(vehicle.transform.position.x > 0);
 		Assert.Equal(new Vector3(vehicle.transform.position.x, 0, -10), controller.cameraGO.transform.position);
 
 		Host.Release(500, 300);
 		Host.Frames(3);
+		Assert.True(Scene.Wrote("bikeData.bikeThrottle [OFF]"));
 		speed = vehicle.speed;
 		Host.Frame();
 		Assert.True(vehicle.speed < speed);
 		Host.Frames(20);
 		Assert.Equal(0, vehicle.speed);
 		Assert.Equal(bikeData.stopped, bikeData.bikeStatus);
+		Assert.True(Scene.Wrote("status [STOPPED]"));
 	}
 
 	[Fact]
@@ -170,19 +164,22 @@ public class SmallJobTests
 	}
 
 	[Fact]
-	public void RotateTurnsADegreeAboutZEachFrameAndFlipbookRunsAtAboutTwelveFpsAndLoops()
+	public void RotateTurnsAboutZAtItsRpmAndFlipbookRunsAtAboutTwelveFpsAndLoops()
 	{
 		Scene.New();
 		Rotate rotate = Scene.Add<Rotate>();
+		// 20 turns a minute: 120 degrees a second.
+		rotate.rotationsPerMinute = 20;
 		ParticleTest flipbook = Scene.Add<ParticleTest>();
 		ParticleTest looping = new GameObject("Looping").AddComponent<ParticleTest>();
 		Scene.Blank(looping, 3);
 		Host.Frames(30, 1 / 60f);
-		Assert.Equal(-0.5f, rotate.transform.up.x, 0.001);
-		Assert.Equal(0.866f, rotate.transform.up.y, 0.001);
+		Assert.Equal(-0.866f, rotate.transform.up.x, 0.001);
+		Assert.Equal(0.5f, rotate.transform.up.y, 0.001);
 		Assert.True(Scene.Drew(flipbook.particleImage[6]));
 		Host.Frames(30, 1 / 60f);
 		Assert.Equal(-0.866f, rotate.transform.up.x, 0.001);
+		Assert.Equal(-0.5f, rotate.transform.up.y, 0.001);
 		Assert.True(Scene.Drew(flipbook.particleImage[12]));
 		Assert.True(Scene.Drew(looping.particleImage[0]));
 	}

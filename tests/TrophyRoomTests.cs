@@ -82,6 +82,16 @@ public class TrophyRoomTests
 		TapNext();
 		Assert.Equal(1, t.displayText.licenseSelected);
 		Assert.True(InCentre(t, 0));
+
+		// On a screen twice as wide the same drag is twice as many pixels: a short one springs back.
+		Scene.New(2048, 1536);
+		t = Room();
+		Host.Frames(30, 0.05f);
+		Host.Press(1200, 800); Host.Frame();
+		Host.MoveMouse(1000, 800); Host.Frame();
+		Host.Release(1000, 800); Host.Frames(30, 0.05f);
+		Assert.Equal(1, t.displayText.licenseSelected);
+		Assert.True(InCentre(t, 0));
 	}
 
 	[Fact]

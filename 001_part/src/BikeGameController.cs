@@ -52,9 +52,9 @@ public class BikeGameController : MonoBehaviour {
 			bikeData.bikeThrottle = 0;
 		}
 
-		// Runs after the click handling, so a press while the speed is still zero ends the frame
-		// as stopped, not riding.
-		if (vehicle.speed <= 0) {
+		// Runs after the click handling; while the throttle is held the bike stays riding, so a
+		// press at zero speed is not undone before the torque moves it.
+		if (vehicle.speed <= 0 && bikeData.bikeThrottle == 0) {
 			bikeData.bikeStatus = bikeData.stopped;
 		}
 

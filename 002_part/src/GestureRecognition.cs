@@ -866,7 +866,7 @@ public partial class GestureRecognition : MonoBehaviour
          {
             NextStunt();
          }
-         else if(clickX > (Screen.width - gestureBtnW*1.25f) && clickX < (Screen.width - gestureBtnW*1.25f + gestureBtnW) 
+         else if(clickX > (Screen.width - gestureBtnW*1.25f) && clickX < (Screen.width - gestureBtnW*1.25f + gestureBtnW*1.25f) 
             && mouseY > (Screen.height - gestureBtnH*2) && mouseY < (Screen.height - (gestureBtnH*2) + (gestureBtnH*2)))
          {
             print("GUI BUTTONS PRESSED - ignore!");
@@ -1858,7 +1858,7 @@ public partial class GestureRecognition : MonoBehaviour
             centerY = startY1+gestS/2-diam/2;
             offsetX = trailData.trail1[0].x*scale;
             offsetY = trailData.trail1[0].y*scale;
-            for(ti = 0; ti < trailData.index1-1; ti++)
+            for(ti = 0; ti < trailData.index1; ti++)
             {
                GUI.DrawTexture(new Rect((centerX+trailData.trail1[ti].x*scale-offsetX), (centerY+trailData.trail1[ti].y*scale-offsetY), diam, diam), trailPixelImage);
             }
@@ -2267,9 +2267,9 @@ public partial class GestureRecognition : MonoBehaviour
 
       //DEBUG
       textAreaStringT = "lastDirection[" + dirText[(int)lastDirection] + "]\n";
-      textAreaStringT += "currentDirection[" + dirText[currentStunt] + "]\n";
+      textAreaStringT += "currentDirection[" + dirText[currentDirection] + "]\n";
       textAreaStringT += "gestureType[" + gestureType + "]\n";
-      textAreaStringT = "showGestureStatus[" + showGestureStatus + "]\n";
+      textAreaStringT += "showGestureStatus[" + showGestureStatus + "]\n";
       
       textAreaStringT += "game.gameMode[" + game.gameMode + "]\n";
       

@@ -63,6 +63,7 @@ public class MXSBikeControl : MonoBehaviour
 	public float rotFactor;
 	private float lastDistanceDiff;
 	private bool displayStartBtn = false;
+	private bool clickDown = false;
 	private float originalFontSize;
 	private float rpm;
 	
@@ -125,6 +126,13 @@ public class MXSBikeControl : MonoBehaviour
 	 * *********/
 	public void Update ()
 	{
+		// A frame can run no fixed step or several, so a press is kept here until the next fixed
+		// step reads it, once. A press on a popup is the popup's.
+		if (gR.showPopUpStatus == 0 && Input.GetMouseButtonDown(0))
+		{
+			clickDown = true;
+		}
+
 		// During a replay, once the ragdoll passes x = 105 the replay camera switches to the far
 		// position. The far status stays at 1 until the next replay or retry resets it to 0.
 		if (game.replayStuntStatus > 0)
@@ -163,6 +171,7 @@ public class MXSBikeControl : MonoBehaviour
 				game.replayStuntStatus = 1;
 				bikeGO.transform.position = startPos;
 				bikeGO.transform.rotation = startRot;
+				lastPos = startPos;
 				
 				speed = 0;
 				game.gameMode = game.GM_IDLE;
@@ -230,6 +239,7 @@ public class MXSBikeControl : MonoBehaviour
 				Time.timeScale = 1.0f;
 				bikeGO.transform.position = startPos;
 				bikeGO.transform.rotation = startRot;
+				lastPos = startPos;
 				bikeData.bikeStatus = 0;
 				bikeData.lastBikeStatus = bikeData.bikeStatus;
 				speed = 0;
@@ -310,6 +320,7 @@ public class MXSBikeControl : MonoBehaviour
 							
 							bikeGO.transform.position = startPos;
 							bikeGO.transform.rotation = startRot;
+							lastPos = startPos;
 							speed = 0;
 							game.gameMode = game.GM_IDLE;
 							
@@ -433,7 +444,9 @@ public class MXSBikeControl : MonoBehaviour
 		
 		//=>CLICK BUTTON
 		//=>BUTTON DIALOG POPUPS 
-		if (gR.showPopUpStatus == 0 && Input.GetMouseButtonDown(0))
+		bool clicked = clickDown;
+		clickDown = false;
+		if (gR.showPopUpStatus == 0 && clicked == true)
 		{
 			// GUI rectangles measure y from the top, while Input.mousePosition measures it from
 			// the bottom. The hit tests therefore use the flipped mouseY, not clickY.
@@ -454,7 +467,7 @@ public class MXSBikeControl : MonoBehaviour
  			if (game.displayRestartBtn == true)
 			{
 				//=>REPLAY
- 				if (game.allowRecording == 1 && IsInside(clickX, mouseY, (Screen.width / 2) - ((267 * scaleFactorX) * 0.5f), Screen.height - (80 * scaleFactorX), 267 * scaleFactorX, 80 * scaleFactorX) == true && instantReplayButtonDown == 0)
+ 				if (game.allowRecording == 1 && game.stopRecordingStatus == 0 && IsInside(clickX, mouseY, (Screen.width / 2) - ((267 * scaleFactorX) * 0.5f), Screen.height - (80 * scaleFactorX), 267 * scaleFactorX, 80 * scaleFactorX) == true && instantReplayButtonDown == 0)
 				{
 					//=>TAP PRESS BUTTON REPLAY
 					if (game.isRecording == 2 || game.isRecording == 3)
@@ -472,7 +485,7 @@ public class MXSBikeControl : MonoBehaviour
 				//=>TRY AGAIN
 				if (compMode == 1)
 				{
-					if (IsInside(clickX, mouseY, Screen.width - 166 * scaleFactorX, Screen.height - (80 * scaleFactorY), 166 * scaleFactorX, 80 * scaleFactorX) == true && tryAgainButtonDown == 0)
+					if (IsInside(clickX, mouseY, Screen.width - 166 * scaleFactorX, Screen.height - (80 * scaleFactorX), 166 * scaleFactorX, 80 * scaleFactorX) == true && tryAgainButtonDown == 0)
 					{
 						//=>TAP PRESS BUTTON TRY AGAIN
 						if (game.isRecording == 2 || game.isRecording == 3)
@@ -484,7 +497,7 @@ public class MXSBikeControl : MonoBehaviour
 					}
 					
 					//=>STUNT SELECT
-					if (IsInside(clickX, mouseY, 0 * scaleFactorX, Screen.height - (80 * scaleFactorY), 166 * scaleFactorX, 80 * scaleFactorX) == true && stuntSelectButtonDown == 0)
+					if (IsInside(clickX, mouseY, 0 * scaleFactorX, Screen.height - (80 * scaleFactorX), 166 * scaleFactorX, 80 * scaleFactorX) == true && stuntSelectButtonDown == 0)
 					{
 		       			stuntSelectButtonDown = 1;
 						buttonDownTime = 0;
@@ -494,7 +507,7 @@ public class MXSBikeControl : MonoBehaviour
 				//=>NEXT
 				if (compMode == 2)
 				{
-					if (IsInside(clickX, mouseY, Screen.width - 166 * scaleFactorX, Screen.height - (80 * scaleFactorY), 166 * scaleFactorX, 80 * scaleFactorX) == true && nextButtonDown == 0)
+					if (IsInside(clickX, mouseY, Screen.width - 166 * scaleFactorX, Screen.height - (80 * scaleFactorX), 166 * scaleFactorX, 80 * scaleFactorX) == true && nextButtonDown == 0)
 					{
 						//=>TAP PRESS BUTTON NEXT
 						if (game.isRecording == 2)
@@ -518,11 +531,12 @@ public class MXSBikeControl : MonoBehaviour
 			//=>START BIKE - STUNT SELECT & READY SCREENS (APPLIES TO COMP MODE 1 AND 2 (not 2 when required to select a stunt mode)
 			print ("stuntSelectStatus = " + gR.stuntSelectStatus );
 			// A click in mode 1, or in mode 2 once a stunt is selected (6), starts the run. Status
-			// 7 stops mode 2 from starting it again. Mode 1 restarts on any click unless the rider
-			// close-up is active.
+			// 7 stops mode 2 from starting it again. A click only starts a bike that has not been
+			// kick started, during the opening close-up or after it; once it runs, or a replay
+			// does, clicks leave it be.
 			if (compMode == 1 || (compMode == 2 && gR.stuntSelectStatus == 6))
 			{
-				if (directorCam.closeupRiderStatus != 3)
+				if (game.startBikeUp == 0)
 				{
 					directorCam.SwitchToGameCam();
 					musicSfx.PlayRaceMusic();
@@ -781,7 +795,10 @@ public class MXSBikeControl : MonoBehaviour
 								PlayerPrefs.GetInt("trophyLevelLicense2") == 0
 							   )
 							{
-								gR.ShowPopup("Awesome moves!","Now go to Competition mode\nto unlock more stunts.");
+								if (currentValue == 0)
+								{
+									gR.ShowPopup("Awesome moves!","Now go to Competition mode\nto unlock more stunts.");
+								}
 		
 								currentValue = currentValue + 1;
 								
@@ -802,7 +819,10 @@ public class MXSBikeControl : MonoBehaviour
 								PlayerPrefs.GetInt("trophyLevelLicense3") == 0
 							   )
 							{
-								gR.ShowPopup("Awesome moves!","Now go to Competition mode\nto unlock more stunts.");
+								if (currentValue == 0)
+								{
+									gR.ShowPopup("Awesome moves!","Now go to Competition mode\nto unlock more stunts.");
+								}
 								currentValue = currentValue + 1;
 								
 								if (currentValue == 5)

@@ -198,6 +198,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 
 				bikeGO.transform.position = startPos;
 				bikeGO.transform.rotation = startRot;
+				lastPos = startPos;
 				
 				speed = 0;
 				

@@ -164,12 +164,12 @@ public class MainMenuScript : MonoBehaviour
         // This runs after mxscolor is guaranteed non-zero, so the bike is coloured from a valid
         // scheme.
         riderColors.SetColorsBike();
-        // Both rider clips share layer 3 so that playing one replaces the other. Both loop, so
-        // Update restarts the idle loop only when neither is playing.
+        // Both rider clips share layer 3 so that playing one replaces the other. The idle clip
+        // loops and the look-down plays once, so Update restarts the idle loop when it ends.
         riderAnim["Color Select loop"].layer = 3;
         riderAnim["Color Select loop"].wrapMode = WrapMode.Loop;
         riderAnim["Color Look Down"].layer = 3;
-        riderAnim["Color Look Down"].wrapMode = WrapMode.Loop;
+        riderAnim["Color Look Down"].wrapMode = WrapMode.Once;
         riderAnim.Play("Color Select loop");
 
         qualityLevel = PlayerPrefs.GetInt("qualityLevel");
@@ -384,9 +384,9 @@ public class MainMenuScript : MonoBehaviour
             }
         }
 
-        // Menu taps are also ignored during the fade-in. They are not ignored during the fade-out,
-        // but each button's down flag stops its own press from restarting.
-        if (screenInFlag == false)
+        // Menu taps are ignored during the fade-in and, once a button has started it, during the
+        // fade-out, so the chosen scene stays chosen.
+        if (screenInFlag == false && switchingScene == false)
         {
             if (Input.GetMouseButtonDown(0))
             {
@@ -462,7 +462,7 @@ public class MainMenuScript : MonoBehaviour
                         }
                     }
                 }
-                else if (IsInside(clickX, mouseY, Screen.width - 170 * scaleFactorX, Screen.height - 90 * scaleFactorY, 170 * scaleFactorX, 90 * scaleFactorX) == isY)
+                else if (IsInside(clickX, mouseY, Screen.width - 170 * scaleFactorX, Screen.height - 90 * scaleFactorX, 170 * scaleFactorX, 90 * scaleFactorX) == isY)
                 {
                     if (settingsButtonDown == 0)
                     {
@@ -830,14 +830,14 @@ public class MainMenuScript : MonoBehaviour
         else if (introStatus == 8)
         {
             alphaLevelRider += 0.083333333f;
-            if (alphaLevelBigAir >= 1.0f)
+            if (alphaLevelRider >= 1.0f)
             {
                 alphaLevelRider = 1.0f;
                 introStatus = 9;
             }
         }
 
-        GUI.DrawTexture(new Rect(((Screen.width / 2) - (780.5f*scaleFactorX / 2)), 20*scaleFactorY + introLogoOffY*scaleFactorY, (780.5f * scaleFactorX), (172f * scaleFactorX)), mxsLogoImage);
+        GUI.DrawTexture(new Rect(((Screen.width / 2) - (780.5f*scaleFactorX / 2)), 20*scaleFactorY + introLogoOffY, (780.5f * scaleFactorX), (172f * scaleFactorX)), mxsLogoImage);
 
         ///----- BIG AIR LOGO -----
 
@@ -854,11 +854,11 @@ public class MainMenuScript : MonoBehaviour
 
         if (practiceButtonDown + introIsOnPractice == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introPracticeOffX * scaleFactorX, practiceY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), practiceLoImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introPracticeOffX, practiceY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), practiceLoImage);
         }
         else
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introPracticeOffX * scaleFactorX, practiceY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), practiceHiImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introPracticeOffX, practiceY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), practiceHiImage);
         }
 
 
@@ -867,11 +867,11 @@ public class MainMenuScript : MonoBehaviour
 
         if (competitionButtonDown + introIsOnCompetition == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introCompetitionOffX * scaleFactorX, competitionY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), competitionLoImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introCompetitionOffX, competitionY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), competitionLoImage);
         }
         else
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introCompetitionOffX * scaleFactorX, competitionY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), competitionHiImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introCompetitionOffX, competitionY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), competitionHiImage);
         }
 
 
@@ -880,11 +880,11 @@ public class MainMenuScript : MonoBehaviour
 
         if (trophiesButtonDown + introIsOnTrophies == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introTrophiesOffX * scaleFactorX, trophiesY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), trophiesLoImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introTrophiesOffX, trophiesY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), trophiesLoImage);
         }
         else
         {
-            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introTrophiesOffX * scaleFactorX, trophiesY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), trophiesHiImage);
+            GUI.DrawTexture(new Rect(Screen.width - (528 * scaleFactorX) + introTrophiesOffX, trophiesY * scaleFactorY, 528 * scaleFactorX, 183 * scaleFactorX), trophiesHiImage);
         }
 
 

@@ -335,7 +335,7 @@ public class MainMenuScriptLite : MonoBehaviour
 				}
 			}
 		}
-		if (!screenInFlag && Input.GetMouseButtonDown(0))
+		if (!screenInFlag && !switchingScene && Input.GetMouseButtonDown(0))
 		{
 			// Mouse y counts up from the bottom, while GUI rects count down from the top, so y is
 			// flipped before hit testing.
@@ -385,7 +385,7 @@ public class MainMenuScriptLite : MonoBehaviour
 					}
 				}
 			}
-			else if (IsInside(clickX, mouseY, (float)Screen.width - 170f * scaleFactorX, (float)Screen.height - 90f * scaleFactorY, 170f * scaleFactorX, 90f * scaleFactorX) == flag && settingsButtonDown == 0)
+			else if (IsInside(clickX, mouseY, (float)Screen.width - 170f * scaleFactorX, (float)Screen.height - 90f * scaleFactorX, 170f * scaleFactorX, 90f * scaleFactorX) == flag && settingsButtonDown == 0)
 			{
 				settingsButtonDown = 1;
 				buttonDownTime = 0f;
@@ -709,13 +709,13 @@ public class MainMenuScriptLite : MonoBehaviour
 		else if (introStatus == 8)
 		{
 			alphaLevelRider += 0.083333336f;
-			if (alphaLevelBigAir >= 1f)
+			if (alphaLevelRider >= 1f)
 			{
 				alphaLevelRider = 1f;
 				introStatus = 9;
 			}
 		}
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) - 390.25f * scaleFactorX, 20f * scaleFactorY + introLogoOffY * scaleFactorY, 780.5f * scaleFactorX, 172f * scaleFactorX), mxsLogoImage);
+		GUI.DrawTexture(new Rect((float)(Screen.width / 2) - 390.25f * scaleFactorX, 20f * scaleFactorY + introLogoOffY, 780.5f * scaleFactorX, 172f * scaleFactorX), mxsLogoImage);
 		GUI.color = new Color(1f, 1f, 1f, alphaLevelBigAir);
 		// The logo is sized around the point (bigAirLogoX, bigAirLogoY), so a 1.05 scale grows it
 		// evenly from that centre.
@@ -726,27 +726,27 @@ public class MainMenuScriptLite : MonoBehaviour
 		// A button shows dim only when it is neither pressed nor highlighted by the intro.
 		if (practiceButtonDown + introIsOnPractice == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX * scaleFactorX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceLoImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX * scaleFactorX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceHiImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceHiImage);
 		}
 		if (competitionButtonDown + introIsOnCompetition == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX * scaleFactorX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionLoImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX * scaleFactorX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionHiImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionHiImage);
 		}
 		if (trophiesButtonDown + introIsOnTrophies == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX * scaleFactorX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesLoImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX * scaleFactorX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesHiImage);
+			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesHiImage);
 		}
 		if (settingsButtonDown + introIsOnSettings == 0)
 		{

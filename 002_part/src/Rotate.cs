@@ -8,11 +8,11 @@ public class Rotate : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// Turns one degree about the local z axis every frame, so speed follows frame rate.
+    /// Turns about the local z axis at rotationsPerMinute, 6 degrees a second for each.
     /// </summary>
     public virtual void Update()
     {
-        this.transform.Rotate((float)0, 0 * this.rotationsPerMinute * UnityEngine.Time.deltaTime, 1f);
+        this.transform.Rotate((float)0, (float)0, 6 * this.rotationsPerMinute * UnityEngine.Time.deltaTime);
     }
 
     public virtual void Main()

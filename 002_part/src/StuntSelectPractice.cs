@@ -564,7 +564,6 @@ public class StuntSelectPractice : MonoBehaviour
 								{
 									currentStunt = 7;
 									PlayerPrefs.SetInt("currentStunt", currentStunt);
-									CheckInstantSlide();
 								}
 								nearest = 7;
 								CheckInstantSlide();

@@ -33,6 +33,7 @@ public class StuntSelectScreen : MonoBehaviour {
 	public float gap;	    // Width/Height = margin from the top left corner of texture
 	
 	int blinkingStatus;	
+	float blinkElapsedTime;		// the blink's own timer: the fades use elapsedTime.
 	float elapsedTime;
 	
 	
@@ -450,18 +451,18 @@ public class StuntSelectScreen : MonoBehaviour {
 			camScale += 0.05f;
 			if (camScale >= 1)
 				camScale = 1;
-			elapsedTime += Time.deltaTime;
+			blinkElapsedTime += Time.deltaTime;
 			// Status 0 lasts onTime seconds, status 1 lasts offTime, then the timer resets and
 			// they alternate.
 			if (blinkingStatus == 0) {
-				if (elapsedTime > onTime) {
+				if (blinkElapsedTime > onTime) {
 					blinkingStatus = 1;
-					elapsedTime = 0;
+					blinkElapsedTime = 0;
 				}		
 			} else if (blinkingStatus == 1) {
-				if (elapsedTime > offTime) {
+				if (blinkElapsedTime > offTime) {
 					blinkingStatus = 0;
-					elapsedTime = 0;
+					blinkElapsedTime = 0;
 				}		
 			}
 		}
@@ -521,10 +522,10 @@ public class StuntSelectScreen : MonoBehaviour {
 				clickY = Input.mousePosition.y;		
 				print ("mouseY["+mouseY+"] stuntBgYPos["+stuntBgYPos+"]");
 
-				// Only presses inside the carousel band start a drag, and not while a shift
-				// animation runs, so a running shift is not restarted.
+				// Only presses inside the carousel band start a drag, and not while a shift, tap or
+				// slide-back animation runs, so a running animation is not restarted.
 				if (mouseY > stuntBgYPos) {
-					if (shiftRightFlag == false && shiftLeftFlag == false) {
+					if (shiftRightFlag == false && shiftLeftFlag == false && instantSlideLeft == false && instantSlideRight == false && shiftBackLeftFlag == false && shiftBackRightFlag == false) {
 						startSwipe = Input.mousePosition.x;
 						isSwiping = true;	
 					}
@@ -594,6 +595,8 @@ public class StuntSelectScreen : MonoBehaviour {
 								}
 							}
 						}
+						// The few pixels a tap moved are dropped, so the buttons settle back.
+						distanceSwiped = 0;
 					} else {
 						// The drag ended, so the shift chosen in the swipe tracking above runs
 						// from here.

@@ -94,7 +94,8 @@ public class TimerBarSweetspot : MonoBehaviour {
 	//*************************************
 	
 	public virtual void Update () {
-		if(startTimingBar == 1)
+		// The bar holds still while time is stopped: undoing a timeScale of 0 would divide by it.
+		if(startTimingBar == 1 && Time.timeScale > 0)
 		{
 			// Per-frame pixel step with time scaling undone, so scrolling keeps real-time pace
 			// under slow motion. Example: pixelsPerSecond 200, deltaTime 0.008, timeScale 0.5

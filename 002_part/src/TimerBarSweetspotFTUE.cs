@@ -95,7 +95,8 @@ public class TimerBarSweetspotFTUE : MonoBehaviour {
 	//*************************************
 	
 	public virtual void Update () {
-		if(startTimingBar == 1)
+		// The bar holds still while time is stopped: undoing a timeScale of 0 would divide by it.
+		if(startTimingBar == 1 && Time.timeScale > 0)
 		{
 			speed = pixelsPerSecond / (1 / (Time.deltaTime *  (1/Time.timeScale) ) );
 			elapsedTime += Time.deltaTime * (1/Time.timeScale);

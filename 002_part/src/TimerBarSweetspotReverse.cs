@@ -100,7 +100,8 @@ public class TimerBarSweetspotReverse : MonoBehaviour {
 	//*************************************
 	
 	public virtual void Update () {
-		if(game.startTimingBar == 1)
+		// The bar holds still while time is stopped: undoing a timeScale of 0 would divide by it.
+		if(game.startTimingBar == 1 && Time.timeScale > 0)
 		{
 			speed = pixelsPerSecond / (1 / (Time.deltaTime *  (1/Time.timeScale) ) );
 			elapsedTime += Time.deltaTime * (1/Time.timeScale);

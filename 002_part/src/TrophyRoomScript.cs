@@ -482,7 +482,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
             }
             if (this.isSwiping == trueValue)
             {
-                this.currentSwipeX = (UnityEngine.Input.mousePosition.x - this.startSwipeX) * this.scaleFactorX;
+                this.currentSwipeX = (UnityEngine.Input.mousePosition.x - this.startSwipeX) / this.scaleFactorX;
                 if (this.currentSwipeX > 0)
                 {
                     // Drag distance becomes a fraction of the slot-to-slot distance. For example,
@@ -677,10 +677,13 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
             this.count2++;
         }
         // count2 equals 1 only after the first fade step, so the menu music starts once, early in
-        // the fade.
+        // the fade, when music is switched on.
         if (this.count2 == 1)
         {
-            this.musicSfx.PlayMainMenuMusic();
+            if (this.musicStatus == 1)
+            {
+                this.musicSfx.PlayMainMenuMusic();
+            }
             this.count2++;
         }
         // Clamping to 0 lets screenOut start its fade-out from fully clear. Trophy text is shown
