@@ -2310,7 +2310,4 @@ public partial class GestureRecognition : MonoBehaviour
 
       DrawArenaOverlays();
    }
-   
-   public virtual void  Main (){
-   }
 }
