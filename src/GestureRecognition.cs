@@ -1703,15 +1703,15 @@ public partial class GestureRecognition : MonoBehaviour
    }
    
    /// <summary>
-   /// Draws a two-digit number. sizeV is the tens digit and tensV the units digit. For 23 the
+   /// Draws a two-digit number. tens is the tens digit and units the units digit. For 23 the
    /// output is gestureNumImage[2] then [3], so values above 99 index past ten digits.
    /// </summary>
    public virtual void  drawGestureStuntNumber ( int number  ){
-   int tensV = number%10;
-   int sizeV = number/10;
+   int units = number%10;
+   int tens = number/10;
 
-      GUI.DrawTexture(new Rect(gestureBtnX-gestBtnS*2,gestureBtnY, gestBtnS, gestBtnS), gestureNumImage[sizeV]);
-      GUI.DrawTexture(new Rect(gestureBtnX-gestBtnS*1.5f,gestureBtnY, gestBtnS, gestBtnS), gestureNumImage[tensV]);
+      GUI.DrawTexture(new Rect(gestureBtnX-gestBtnS*2,gestureBtnY, gestBtnS, gestBtnS), gestureNumImage[tens]);
+      GUI.DrawTexture(new Rect(gestureBtnX-gestBtnS*1.5f,gestureBtnY, gestBtnS, gestBtnS), gestureNumImage[units]);
    }
 
    //http://answers.unity3d.com/questions/153334/any-image-free-2d-progress-bars-any-good-tutorial.html
