@@ -56,7 +56,7 @@ public class MXSBikeControl : MonoBehaviour
 	public WheelCollider rearWheel;
 	public GameObject frontWheelGO;
 	public GameObject rearWheelGO;
-	private bool omd = false;
+	private bool accelerating = false;
 	private float scaleFactorX;
 	private float scaleFactorY;
 	private int maxRPM = 60;
@@ -240,7 +240,7 @@ public class MXSBikeControl : MonoBehaviour
 				bikeGO.transform.position = startPos;
 				bikeGO.transform.rotation = startRot;
 				lastPos = startPos;
-				bikeData.bikeStatus = 0;
+				bikeData.bikeStatus = bikeData.stopped;
 				bikeData.lastBikeStatus = bikeData.bikeStatus;
 				speed = 0;
 				
@@ -555,7 +555,7 @@ public class MXSBikeControl : MonoBehaviour
 
 
 		//=>APPROACH
-		if (omd == true) 
+		if (accelerating == true) 
 		{
 			// The approach adds 0.5 per fixed step up to maxSpeed. For example, maxSpeed 20 is
 			// reached after 40 steps.
@@ -631,7 +631,7 @@ public class MXSBikeControl : MonoBehaviour
 				game.gameMode = game.GM_INAIR;
 				
  				//=>stop accelerating - IMPORTANT!!
-				omd = false;		
+				accelerating = false;		
 				
 				//=>START DIRECTORCAM CLOSEUP RIDER	
 				gR.PlayCloseUpRider();
@@ -920,7 +920,7 @@ public class MXSBikeControl : MonoBehaviour
 		{
 			game.startBikeUp = 6;
 			//=>START HOLD POSITION/APPROACH
-			omd = true;
+			accelerating = true;
 			bikeData.bikeStatus = bikeData.riding;	
 			//=>POSITION THE TIMING BAR JUST BEFORE THE RAMP
 			timingBar.BeginTiming();
