@@ -68,7 +68,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 
 		startDistanceToSweetspotTakeoff = Vector3.Distance(bikeFrontWheelGO.transform.position, takeOffSweetspotGO.transform.position);
 
-		omd = true;
+		accelerating = true;
 
 		bikeData.bikeStatus = bikeData.riding;
 
@@ -78,9 +78,6 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
     }
 
     public virtual void FixedUpdate(){
-
-		bool a = true;
-		
 
 		currentPos = bikeGO.transform.position;
 		
@@ -105,7 +102,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 		}
 		else
 		{
-			omd = false;
+			accelerating = false;
 		}
 
 		if(game.gameMode == game.GM_LANDED){
@@ -119,7 +116,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 		distanceToSweetspotTakeoff = Vector3.Distance(bikeFrontWheelGO.transform.position, takeOffSweetspotGO.transform.position);
 
 
-		if(omd == true){
+		if(accelerating == true){
 
 			// Ramps 0.35 per step up to maxSpeed, e.g. a maxSpeed of 35 is reached after 100
 			// steps.
@@ -205,7 +202,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 				game.gameMode = game.GM_IDLE;
 				
 				
-				omd = true;
+				accelerating = true;
 				
 				bikeData.bikeStatus = bikeData.riding;
 
@@ -242,15 +239,14 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 
 
     public virtual void OnGUI(){
-		bool a = true;
 		
-		if(game.showSelectStuntScreen == a){
+		if(game.showSelectStuntScreen){
 
 			
 
 			textAreaString = "speed [" + speed + "] \n";
 
-			textAreaString = textAreaString + "omd [" + omd + "] \n";
+			textAreaString = textAreaString + "omd [" + accelerating + "] \n";
 
 			textAreaString = textAreaString + "rpm [" + rpm + "] \n";
 
@@ -261,8 +257,6 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 
 		}
 	}
-
-    public virtual void Main(){}
 
 
 
@@ -276,7 +270,7 @@ public class MXSBikeControlStuntSelect : MonoBehaviour
 
 	public GameObject bikeGO;
 
-	bool omd = false;
+	bool accelerating = false;
 
 	float scaleFactorX;
 	
