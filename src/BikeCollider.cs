@@ -100,7 +100,5 @@ public class BikeCollider : MonoBehaviour
 		}
 		
 	}
-	
-	public virtual void Main(){}
 
 }

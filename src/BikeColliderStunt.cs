@@ -68,7 +68,5 @@ public class BikeColliderStunt : MonoBehaviour
 		
 	}
 	
-	public virtual void Main(){}
-	
 	
 }
