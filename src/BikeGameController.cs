@@ -9,7 +9,7 @@ public class BikeGameController : MonoBehaviour {
 	private string speedText;
 	private float mouseY;
 	private float clickX;
-	private float v;
+	private float torque;
 	public BikeData bikeData;
 	private float elapsedTimeAirborne;
 	private float elapsedTimeLanded;
@@ -34,21 +34,21 @@ public class BikeGameController : MonoBehaviour {
 	void Update () {
 		// Uses the value from the previous frame's input, so a press or release changes torque one
 		// frame later.
-		vehicle.SetTorque(this.v);
+		vehicle.SetTorque(this.torque);
 		if (Input.GetMouseButtonDown(0))
 		{
 			// Flips to a top-left origin: height 1080 and y 1000 give 80.
-			this.mouseY = (float) (Screen.height - Input.mousePosition.y);
+			this.mouseY = Screen.height - Input.mousePosition.y;
 			this.clickX = Input.mousePosition.x;
 
 			vehicle.ReleaseWheels();
 			bikeData.bikeStatus = bikeData.riding;
 			bikeData.bikeThrottle = 1;
-			this.v = 1f;
+			this.torque = 1f;
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
-			this.v = 0f;
+			this.torque = 0f;
 			bikeData.bikeThrottle = 0;
 		}
 
