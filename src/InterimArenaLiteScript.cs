@@ -14,10 +14,6 @@ public class InterimArenaLiteScript : MonoBehaviour
 	
 	public int count;
 	
-	public InterimArenaLiteScript()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		scaleFactorX = Screen.width / 1024f;
@@ -36,11 +32,10 @@ public class InterimArenaLiteScript : MonoBehaviour
 	public virtual void screenOut()
 	{
 		count++;
-		GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height), blackout);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackout);
 		GUI.DrawTexture(new Rect((Screen.width / 2) - (193.25f * scaleFactorX), (Screen.height / 2) - (29 * scaleFactorX), 386.5f * scaleFactorX, 58 * scaleFactorX), loadingText);
 		// The level loads once count passes 5, giving the black screen time to show first.
-		bool b = 5 < count;
-		if (b)
+		if (5 < count)
 		{
 			print("XXXXXXX<= INTERIM ARENA LITE =>XXXXXXX");
 			Application.LoadLevel("ArenaLite");
@@ -50,9 +45,5 @@ public class InterimArenaLiteScript : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		screenOut();
-	}
-
-	public virtual void Main()
-	{
 	}
 }

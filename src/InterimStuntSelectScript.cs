@@ -14,10 +14,6 @@ public class InterimStuntSelectScript : MonoBehaviour
 	
 	public int count;
 	
-	public InterimStuntSelectScript()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		scaleFactorX = Screen.width / 1024f;
@@ -36,12 +32,11 @@ public class InterimStuntSelectScript : MonoBehaviour
 	public virtual void screenOut()
 	{
 		count++;
-		GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height), blackout);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackout);
 		GUI.DrawTexture(new Rect((Screen.width / 2) - (193.25f * scaleFactorX), (Screen.height / 2) - (29 * scaleFactorX), 386.5f * scaleFactorX, 58 * scaleFactorX), loadingText);
 		// Loads StuntSelectNew once count passes 5, so the loading screen is drawn before the load
 		// starts.
-		bool b = 5 < count;
-		if (b)
+		if (5 < count)
 		{
 			print("XXXXXXX<= INTERIM STUNT SELECT =>XXXXXXX");
 			Application.LoadLevel("StuntSelectNew");
@@ -51,9 +46,5 @@ public class InterimStuntSelectScript : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		screenOut();
-	}
-	
-	public virtual void Main()
-	{
 	}
 }
