@@ -128,7 +128,7 @@ public class GUITitleScript : MonoBehaviour
 			elapsedTime = 0.0f;
 			
 			// Adds about 0.042 per tick, so alpha reaches 1 at the 24th tick.
-			alphaLevel = alphaLevel + ((float)0.875/(float)21);  
+			alphaLevel = alphaLevel + (0.875f / 21f);  
 			
 		}
 		
@@ -138,8 +138,6 @@ public class GUITitleScript : MonoBehaviour
 
 	public virtual void OnGUI(){
 		
-		bool a = true;
-
 
 		// Only an exact width match picks a sized splash; any other width stretches the 2048x1536
 		// one.
@@ -158,11 +156,9 @@ public class GUITitleScript : MonoBehaviour
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), splashTexture2048x1536);
 		
 		
-		if(switchingScene == a)
+		if(switchingScene)
 			screenOut();
 		
 		
 	}
-	
-	public virtual void Main(){}
 }
