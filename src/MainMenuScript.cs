@@ -208,8 +208,6 @@ public class MainMenuScript : MonoBehaviour
     void Update()
     {
 
-        bool isY = true;
-
         // The rider ignores taps until the fade-in has finished.
         if (screenInFlag == false)
         {
@@ -402,7 +400,7 @@ public class MainMenuScript : MonoBehaviour
                 // and covers 50% of the height. At scale 1 the image is 183 high, so the live band
                 // runs from competitionY + 45.75 and is 91.5 tall. The height scales with
                 // scaleFactorX, as in the drawing code.
-                if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, competitionY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f) == isY)
+                if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, competitionY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f))
                 {
                     if (competitionButtonDown == 0)
                     {
@@ -422,7 +420,7 @@ public class MainMenuScript : MonoBehaviour
                         }
                     }
                 }
-                else if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, practiceY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f) == isY)
+                else if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, practiceY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f))
                 {
                     if (practiceButtonDown == 0)
                     {
@@ -442,7 +440,7 @@ public class MainMenuScript : MonoBehaviour
                         }
                     }
                 }
-                else if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, trophiesY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f) == isY)
+                else if (IsInside(clickX, mouseY, Screen.width - 528 * scaleFactorX, trophiesY * scaleFactorY + (183 * scaleFactorX * 0.25f), 528 * scaleFactorX, 183 * scaleFactorX * 0.50f))
                 {
                     if (trophiesButtonDown == 0)
                     {
@@ -462,7 +460,7 @@ public class MainMenuScript : MonoBehaviour
                         }
                     }
                 }
-                else if (IsInside(clickX, mouseY, Screen.width - 170 * scaleFactorX, Screen.height - 90 * scaleFactorX, 170 * scaleFactorX, 90 * scaleFactorX) == isY)
+                else if (IsInside(clickX, mouseY, Screen.width - 170 * scaleFactorX, Screen.height - 90 * scaleFactorX, 170 * scaleFactorX, 90 * scaleFactorX))
                 {
                     if (settingsButtonDown == 0)
                     {
@@ -659,8 +657,6 @@ public class MainMenuScript : MonoBehaviour
     void OnGUI()
     {
 
-        bool isY = true;
-
         if (introStatus == 1)
         {
             introLogoOffY -= 24 * scaleFactorY;
@@ -844,9 +840,9 @@ public class MainMenuScript : MonoBehaviour
         GUI.color = new Color(1.0f, 1.0f, 1.0f, alphaLevelBigAir);
         // The Big Air logo is scaled about its centre. The rect is offset by half the scaled size,
         // so the 1.05x pulse grows evenly in every direction.
-        float bA = scaleFactorBigAir * (463 * scaleFactorX);
-        float bB = scaleFactorBigAir * (143 * scaleFactorX);
-        GUI.DrawTexture(new Rect(bigAirLogoX * scaleFactorX - bA / 2, bigAirLogoY * scaleFactorY - bB / 2, bA, bB), bigAirLogoImage);
+        float bigAirWidth = scaleFactorBigAir * (463 * scaleFactorX);
+        float bigAirHeight = scaleFactorBigAir * (143 * scaleFactorX);
+        GUI.DrawTexture(new Rect(bigAirLogoX * scaleFactorX - bigAirWidth / 2, bigAirLogoY * scaleFactorY - bigAirHeight / 2, bigAirWidth, bigAirHeight), bigAirLogoImage);
         GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
 
@@ -903,13 +899,13 @@ public class MainMenuScript : MonoBehaviour
         }
 
         //Blackout in
-        if (screenInFlag == isY)
+        if (screenInFlag)
         {
             screenIn();
         }
 
         //Blackout out
-        if (switchingScene == isY)
+        if (switchingScene)
         {
             screenOut();
         }
