@@ -185,15 +185,15 @@ public class MainMenuScriptLite : MonoBehaviour
 		license4Locked = PlayerPrefs.GetInt("licenseLocked4");
 		// Layout is authored for 1024x768 and scaled to the real screen. At 2048x1536 both factors
 		// are 2. Many heights below use scaleFactorX too, so they keep the width's aspect.
-		scaleFactorX = (float)Screen.width / 1024f;
-		scaleFactorY = (float)Screen.height / 768f;
+		scaleFactorX = Screen.width / 1024f;
+		scaleFactorY = Screen.height / 768f;
 		screenInFlag = true;
 		alphaLevel = 1f;
 		count = 0;
 		elapsedTime = 0f;
 		switchingScene = false;
 		// The logo starts below the bottom edge. Intro step 1 pulls it up to 0.
-		introLogoOffY = (float)Screen.height + 70f * scaleFactorY;
+		introLogoOffY = Screen.height + 70f * scaleFactorY;
 		// The menu buttons start pushed right by their full scaled width, which puts them off
 		// screen until intro step 6 slides them in.
 		introPracticeOffX = 528f * scaleFactorX;
@@ -224,17 +224,15 @@ public class MainMenuScriptLite : MonoBehaviour
 
 	public virtual bool IsInside(float xpos, float ypos, float x, float y, float w, float h)
 	{
-		return !(xpos < x || xpos > x + w || ypos < y || ypos > y + h) ? true : false;
+		return !(xpos < x || xpos > x + w || ypos < y || ypos > y + h);
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!screenInFlag)
 		{
 			ray = mainCamera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit raycastHit = default(RaycastHit);
-			hit = raycastHit;
+			hit = default(RaycastHit);
 			if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 100f) && hit.collider.name == "Rider")
 			{
 				// num ends as the highest licence index whose locked flag is 0, because later
@@ -339,14 +337,14 @@ public class MainMenuScriptLite : MonoBehaviour
 		{
 			// Mouse y counts up from the bottom, while GUI rects count down from the top, so y is
 			// flipped before hit testing.
-			mouseY = (float)Screen.height - Input.mousePosition.y;
+			mouseY = Screen.height - Input.mousePosition.y;
 			mouseX = Input.mousePosition.x;
 			clickX = Input.mousePosition.x;
 			clickY = Input.mousePosition.y;
 			// The hit box is only the middle half of the 183-high image: it starts a quarter of
 			// the way down and is half as tall. The else-if chain lets one click arm at most one
 			// button.
-			if (IsInside(clickX, mouseY, (float)Screen.width - 528f * scaleFactorX, competitionY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f) == flag)
+			if (IsInside(clickX, mouseY, Screen.width - 528f * scaleFactorX, competitionY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f))
 			{
 				if (competitionButtonDown == 0)
 				{
@@ -359,7 +357,7 @@ public class MainMenuScriptLite : MonoBehaviour
 					}
 				}
 			}
-			else if (IsInside(clickX, mouseY, (float)Screen.width - 528f * scaleFactorX, practiceY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f) == flag)
+			else if (IsInside(clickX, mouseY, Screen.width - 528f * scaleFactorX, practiceY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f))
 			{
 				if (practiceButtonDown == 0)
 				{
@@ -372,7 +370,7 @@ public class MainMenuScriptLite : MonoBehaviour
 					}
 				}
 			}
-			else if (IsInside(clickX, mouseY, (float)Screen.width - 528f * scaleFactorX, trophiesY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f) == flag)
+			else if (IsInside(clickX, mouseY, Screen.width - 528f * scaleFactorX, trophiesY * scaleFactorY + 183f * scaleFactorX * 0.25f, 528f * scaleFactorX, 183f * scaleFactorX * 0.5f))
 			{
 				if (trophiesButtonDown == 0)
 				{
@@ -385,7 +383,7 @@ public class MainMenuScriptLite : MonoBehaviour
 					}
 				}
 			}
-			else if (IsInside(clickX, mouseY, (float)Screen.width - 170f * scaleFactorX, (float)Screen.height - 90f * scaleFactorX, 170f * scaleFactorX, 90f * scaleFactorX) == flag && settingsButtonDown == 0)
+			else if (IsInside(clickX, mouseY, Screen.width - 170f * scaleFactorX, Screen.height - 90f * scaleFactorX, 170f * scaleFactorX, 90f * scaleFactorX) && settingsButtonDown == 0)
 			{
 				settingsButtonDown = 1;
 				buttonDownTime = 0f;
@@ -436,7 +434,7 @@ public class MainMenuScriptLite : MonoBehaviour
 		GUI.color = new Color(1f, 1f, 1f, 1f);
 		if (count > 24)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2) - 193.25f * scaleFactorX, (float)(Screen.height / 2) - 29f * scaleFactorX, 386.5f * scaleFactorX, 58f * scaleFactorX), loadingText);
+			GUI.DrawTexture(new Rect((Screen.width / 2) - 193.25f * scaleFactorX, (Screen.height / 2) - 29f * scaleFactorX, 386.5f * scaleFactorX, 58f * scaleFactorX), loadingText);
 			// Scene codes: 10 practice, 20 competition, 30 trophies, 40 settings, 50 FTUE.
 			// Practice and competition send the player to FTUE until it is marked complete.
 			if (sceneToSwitchTo == 10)
@@ -541,7 +539,6 @@ public class MainMenuScriptLite : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (currentMXSColor == 1)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 1024f * scaleFactorX, 768f * scaleFactorX), riderColors.rider01);
@@ -715,7 +712,7 @@ public class MainMenuScriptLite : MonoBehaviour
 				introStatus = 9;
 			}
 		}
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2) - 390.25f * scaleFactorX, 20f * scaleFactorY + introLogoOffY, 780.5f * scaleFactorX, 172f * scaleFactorX), mxsLogoImage);
+		GUI.DrawTexture(new Rect((Screen.width / 2) - 390.25f * scaleFactorX, 20f * scaleFactorY + introLogoOffY, 780.5f * scaleFactorX, 172f * scaleFactorX), mxsLogoImage);
 		GUI.color = new Color(1f, 1f, 1f, alphaLevelBigAir);
 		// The logo is sized around the point (bigAirLogoX, bigAirLogoY), so a 1.05 scale grows it
 		// evenly from that centre.
@@ -726,48 +723,44 @@ public class MainMenuScriptLite : MonoBehaviour
 		// A button shows dim only when it is neither pressed nor highlighted by the intro.
 		if (practiceButtonDown + introIsOnPractice == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceLoImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceHiImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introPracticeOffX, practiceY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), practiceHiImage);
 		}
 		if (competitionButtonDown + introIsOnCompetition == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionLoImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionHiImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introCompetitionOffX, competitionY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), competitionHiImage);
 		}
 		if (trophiesButtonDown + introIsOnTrophies == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesLoImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesHiImage);
+			GUI.DrawTexture(new Rect(Screen.width - 528f * scaleFactorX + introTrophiesOffX, trophiesY * scaleFactorY, 528f * scaleFactorX, 183f * scaleFactorX), trophiesHiImage);
 		}
 		if (settingsButtonDown + introIsOnSettings == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 170f * scaleFactorX, (float)Screen.height - 90f * scaleFactorX + introSettingsOffY, 170f * scaleFactorX, 90f * scaleFactorX), settingsLoImage);
+			GUI.DrawTexture(new Rect(Screen.width - 170f * scaleFactorX, Screen.height - 90f * scaleFactorX + introSettingsOffY, 170f * scaleFactorX, 90f * scaleFactorX), settingsLoImage);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - 170f * scaleFactorX, (float)Screen.height - 90f * scaleFactorX + introSettingsOffY, 170f * scaleFactorX, 90f * scaleFactorX), settingsHiImage);
+			GUI.DrawTexture(new Rect(Screen.width - 170f * scaleFactorX, Screen.height - 90f * scaleFactorX + introSettingsOffY, 170f * scaleFactorX, 90f * scaleFactorX), settingsHiImage);
 		}
 		// The fades are drawn last so the black overlay covers everything else.
-		if (screenInFlag == flag)
+		if (screenInFlag)
 		{
 			screenIn();
 		}
-		if (switchingScene == flag)
+		if (switchingScene)
 		{
 			screenOut();
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
