@@ -235,27 +235,27 @@ public class MainMenuScriptLite : MonoBehaviour
 			hit = default(RaycastHit);
 			if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 100f) && hit.collider.name == "Rider")
 			{
-				// num ends as the highest licence index whose locked flag is 0, because later
+				// maxColorAmount ends as the highest licence index whose locked flag is 0, because later
 				// checks override earlier ones. With licences 1 and 2 open, clicks cycle 1, 2, 1.
 				// With only licence 1 or none open, the colour never changes.
-				int num = 1;
+				int maxColorAmount = 1;
 				if (license1Locked == 0)
 				{
-					num = 1;
+					maxColorAmount = 1;
 				}
 				if (license2Locked == 0)
 				{
-					num = 2;
+					maxColorAmount = 2;
 				}
 				if (license3Locked == 0)
 				{
-					num = 3;
+					maxColorAmount = 3;
 				}
 				if (license4Locked == 0)
 				{
-					num = 4;
+					maxColorAmount = 4;
 				}
-				if (num > 1)
+				if (maxColorAmount > 1)
 				{
 					currentMXSColor++;
 					if (sfxStatus == 1)
@@ -263,7 +263,7 @@ public class MainMenuScriptLite : MonoBehaviour
 						audioSourceButton.clip = sndBtnSelect;
 						audioSourceButton.Play();
 					}
-					if (currentMXSColor > num)
+					if (currentMXSColor > maxColorAmount)
 					{
 						currentMXSColor = 1;
 					}
@@ -716,9 +716,9 @@ public class MainMenuScriptLite : MonoBehaviour
 		GUI.color = new Color(1f, 1f, 1f, alphaLevelBigAir);
 		// The logo is sized around the point (bigAirLogoX, bigAirLogoY), so a 1.05 scale grows it
 		// evenly from that centre.
-		float num = scaleFactorBigAir * (463f * scaleFactorX);
-		float num2 = scaleFactorBigAir * (143f * scaleFactorX);
-		GUI.DrawTexture(new Rect(bigAirLogoX * scaleFactorX - num / 2f, bigAirLogoY * scaleFactorY - num2 / 2f, num, num2), bigAirLogoImage);
+		float bigAirWidth = scaleFactorBigAir * (463f * scaleFactorX);
+		float bigAirHeight = scaleFactorBigAir * (143f * scaleFactorX);
+		GUI.DrawTexture(new Rect(bigAirLogoX * scaleFactorX - bigAirWidth / 2f, bigAirLogoY * scaleFactorY - bigAirHeight / 2f, bigAirWidth, bigAirHeight), bigAirLogoImage);
 		GUI.color = new Color(1f, 1f, 1f, 1f);
 		// A button shows dim only when it is neither pressed nor highlighted by the intro.
 		if (practiceButtonDown + introIsOnPractice == 0)
