@@ -1,12 +1,10 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class StuntSelectPractice : MonoBehaviour
 {
 
-	public object qualityLevel;
+	public int qualityLevel;
 
 	public RiderBikeAnims riderBikeAnims;
 
@@ -197,7 +195,7 @@ public class StuntSelectPractice : MonoBehaviour
 		{
 			currentStunt = mainStunt;
 		}
-		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("=>StuntSelectPractice::currentStunt[", currentStunt), "]"));
+		print("=>StuntSelectPractice::currentStunt[" + currentStunt + "]");
 		// The scroll target is derived from nearest, so it must be set before CheckInstantSlide
 		// runs.
 		nearest = currentStunt;
@@ -263,9 +261,9 @@ public class StuntSelectPractice : MonoBehaviour
 		// Scrolls the list so the restored stunt is at the marker when the screen opens.
 		CheckInstantSlide();
 		riderBikeAnims.musicSfx.PlayStuntSelectMusic();
-		// Stored boxed, so later checks compare it with RuntimeServices.EqualityOperator rather
-		// than ==.
-		qualityLevel = (object)PlayerPrefs.GetInt("qualityLevel");
+		// Read once here; screenOut compares it with 0 to choose between the full and Lite
+		// scenes.
+		qualityLevel = PlayerPrefs.GetInt("qualityLevel");
 	}
 
 	/// <summary>
@@ -306,7 +304,7 @@ public class StuntSelectPractice : MonoBehaviour
 			// scene; any other value loads the Lite interim scene.
 			if (sceneToSwitchTo == 10)
 			{
-				if (RuntimeServices.EqualityOperator(qualityLevel, 0))
+				if (qualityLevel == 0)
 				{
 					Application.LoadLevel("Arena");
 				}
@@ -317,7 +315,7 @@ public class StuntSelectPractice : MonoBehaviour
 			}
 			if (sceneToSwitchTo == 40)
 			{
-				if (RuntimeServices.EqualityOperator(qualityLevel, 0))
+				if (qualityLevel == 0)
 				{
 					Application.LoadLevel("MainMenu");
 				}
@@ -373,7 +371,7 @@ public class StuntSelectPractice : MonoBehaviour
 		for (i = 3; i < panelPositionsY.Length; i++)
 		{
 			distance = Mathf.Abs(panelScreenY[i] - panelMarkerMidY);
-			print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ind[", i), "] distance["), distance), "] distanceNearest["), distanceNearest), "]"));
+			print("ind[" + i + "] distance[" + distance + "] distanceNearest[" + distanceNearest + "]");
 			if (distance < distanceNearest)
 			{
 				distanceNearest = distance;
@@ -490,7 +488,7 @@ public class StuntSelectPractice : MonoBehaviour
 					// counts as a swipe and snaps to the nearest panel.
 					if (DistanceFrom(startMouseX, Input.mousePosition.x, startMouseY, Input.mousePosition.y) < 20 * scaleFactorX)
 					{
-						print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("-->CLICKED NOT SWIPED: instantSlideUp[", instantSlideUp), "] instantSlideDown["), instantSlideDown), "]"));
+						print("-->CLICKED NOT SWIPED: instantSlideUp[" + instantSlideUp + "] instantSlideDown[" + instantSlideDown + "]");
 						// Taps are ignored while a snap animation is running, so a panel cannot be
 						// hit at a moving position.
 						if (!instantSlideUp && !instantSlideDown)
@@ -910,7 +908,7 @@ public class StuntSelectPractice : MonoBehaviour
 		GUI.DrawTexture(new Rect(startX1 + 25 * scaleFactorX, startY1 + gestS + 10 * scaleFactorX, 220.5f * scaleFactorX, 61 * scaleFactorX), pbBgImage, ScaleMode.StretchToFill);
 		string bestVal;
 		// Best score is shown with one decimal place.
-		bestVal = RuntimeServices.op_Addition(string.Empty, sD.stuntData.stunt[currentStunt].bestScore.ToString("F1"));
+		bestVal = sD.stuntData.stunt[currentStunt].bestScore.ToString("F1");
 		GUI.Label(new Rect(startX1 + 110 * scaleFactorX, startY1 + gestS + 20 * scaleFactorX + 10 * scaleFactorX, 40 * scaleFactorX, 200 * scaleFactorX), bestVal, bigFont);
 		GUI.DrawTexture(new Rect(0, 0, 780.5f * scaleFactorX, 172 * scaleFactorX), mxsLogoImage, ScaleMode.StretchToFill);
 		if (homeButtonDown == 1)
