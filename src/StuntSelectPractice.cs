@@ -201,8 +201,8 @@ public class StuntSelectPractice : MonoBehaviour
 		nearest = currentStunt;
 		// Layout is authored for 1024x768. Most vertical sizes below also use scaleFactorX so
 		// panels keep their proportions on other aspect ratios.
-		scaleFactorX = (float)Screen.width / 1024f;
-		scaleFactorY = (float)Screen.height / 768f;
+		scaleFactorX = Screen.width / 1024f;
+		scaleFactorY = Screen.height / 768f;
 		screenInFlag = true;
 		alphaLevel = 1f;
 		count = 0;
@@ -213,12 +213,12 @@ public class StuntSelectPractice : MonoBehaviour
 		startX1 *= scaleFactorX;
 		// Puts the gesture row above the 128-unit Go button strip with a 10-unit margin. Example:
 		// height 768, scale 1, gestS 100 gives 768 - 128 - 100 - 10 = 530.
-		startY1 = (float)Screen.height - 128 * scaleFactorX - gestS - 10 * scaleFactorX;
+		startY1 = Screen.height - 128 * scaleFactorX - gestS - 10 * scaleFactorX;
 		panelStartY = 172 * scaleFactorX;
 		licenseH = 444 * scaleFactorX;
 		panelH = 85 * scaleFactorX;
 		// dogcamW is not scaled, so the camera box is right-aligned in raw pixels.
-		camX = (float)Screen.width - dogcamW;
+		camX = Screen.width - dogcamW;
 		camY *= scaleFactorX;
 		// Both per-stunt arrays have 21 slots so a stunt number can index them directly; slot 0 is
 		// never a stunt.
@@ -366,7 +366,7 @@ public class StuntSelectPractice : MonoBehaviour
 		float distance;
 		float distanceNearest;
 		distance = 0;
-		distanceNearest = (float)Screen.height;
+		distanceNearest = Screen.height;
 		int i;
 		for (i = 3; i < panelPositionsY.Length; i++)
 		{
@@ -441,11 +441,11 @@ public class StuntSelectPractice : MonoBehaviour
 				// Input.mousePosition has y upward; mouseY is flipped into GUI space for hit
 				// tests. startMouseX/Y stay in input space, which is fine because only their
 				// distance is used.
-				mouseY = (float)Screen.height - Input.mousePosition.y;
+				mouseY = Screen.height - Input.mousePosition.y;
 				mouseX = Input.mousePosition.x;
 				clickX = Input.mousePosition.x;
 				clickY = Input.mousePosition.y;
-				if (true == IsInside(clickX, mouseY, (float)Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX))
+				if (true == IsInside(clickX, mouseY, Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX))
 				{
 					if (homeButtonDown == 0)
 					{
@@ -454,7 +454,7 @@ public class StuntSelectPractice : MonoBehaviour
 						riderBikeAnims.musicSfx.PlayButtonGo();
 					}
 				}
-				else if (true == IsInside(clickX, mouseY, (float)Screen.width - (250 * scaleFactorX), (float)Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX))
+				else if (true == IsInside(clickX, mouseY, Screen.width - (250 * scaleFactorX), Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX))
 				{
 					if (goButtonDown == 0)
 					{
@@ -471,12 +471,12 @@ public class StuntSelectPractice : MonoBehaviour
 					startMouseY = Input.mousePosition.y;
 					isScrolling = true;
 					startScrollY = mouseY;
-					currentcrollOffsetY = (float)scrollOffsetY;
+					currentcrollOffsetY = scrollOffsetY;
 				}
 			}
 			if (Input.GetMouseButtonUp(0))
 			{
-				mouseY = (float)Screen.height - Input.mousePosition.y;
+				mouseY = Screen.height - Input.mousePosition.y;
 				mouseX = Input.mousePosition.x;
 				clickX = Input.mousePosition.x;
 				clickY = Input.mousePosition.y;
@@ -734,12 +734,12 @@ public class StuntSelectPractice : MonoBehaviour
 			}
 			if (true == isScrolling)
 			{
-				mouseY = (float)Screen.height - Input.mousePosition.y;
+				mouseY = Screen.height - Input.mousePosition.y;
 				lastMouseY = mouseY;
 				// Dragging down gives a positive offset change. The offset is clamped to [-3 *
 				// licenseH, 0] so the last block cannot scroll past the marker.
-				scrollAmountY = (float)startScrollY - ((float)Screen.height - Input.mousePosition.y);
-				scrollOffsetY = (float)currentcrollOffsetY - scrollAmountY;
+				scrollAmountY = startScrollY - (Screen.height - Input.mousePosition.y);
+				scrollOffsetY = currentcrollOffsetY - scrollAmountY;
 				if (scrollOffsetY > 0)
 				{
 					scrollOffsetY = 0;
@@ -771,7 +771,7 @@ public class StuntSelectPractice : MonoBehaviour
 					scrollOffsetY -= speed * scaleFactorX;
 					if (scrollOffsetY <= targetScrollOffsetY)
 					{
-						scrollOffsetY = (float)targetScrollOffsetY;
+						scrollOffsetY = targetScrollOffsetY;
 						instantSlideUp = false;
 					}
 				}
@@ -793,7 +793,7 @@ public class StuntSelectPractice : MonoBehaviour
 					scrollOffsetY += speed2 * scaleFactorX;
 					if (scrollOffsetY >= targetScrollOffsetY)
 					{
-						scrollOffsetY = (float)targetScrollOffsetY;
+						scrollOffsetY = targetScrollOffsetY;
 						instantSlideDown = false;
 					}
 				}
@@ -862,28 +862,28 @@ public class StuntSelectPractice : MonoBehaviour
 			}
 			// Stored for CheckForNearestPanel, which runs in Update and uses these values on the
 			// next frame.
-			panelScreenY[i + 1] = offsetY + scrollOffsetY + (float)panelStartY + panelH / 2;
+			panelScreenY[i + 1] = offsetY + scrollOffsetY + panelStartY + panelH / 2;
 			if (sD.stuntData.stunt[i + 1].locked == 0)
 			{
 				if (currentStunt == i + 1)
 				{
 					// The selected panel is drawn 7 scaled units lower than the others.
-					GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY + 7 * scaleFactorX, 450 * scaleFactorX, panelH), panelHiImage, ScaleMode.StretchToFill);
+					GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + panelStartY + 7 * scaleFactorX, 450 * scaleFactorX, panelH), panelHiImage, ScaleMode.StretchToFill);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY, 450 * scaleFactorX, panelH), currentPanelImage, ScaleMode.StretchToFill);
+					GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + panelStartY, 450 * scaleFactorX, panelH), currentPanelImage, ScaleMode.StretchToFill);
 				}
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY, 450 * scaleFactorX, panelH), panelMarkerImage, ScaleMode.StretchToFill);
+				GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + panelStartY, 450 * scaleFactorX, panelH), panelMarkerImage, ScaleMode.StretchToFill);
 			}
-			GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY, 156.5f * scaleFactorX, panelH), stuntNumImage[i + 1], ScaleMode.StretchToFill);
-			GUI.DrawTexture(new Rect(78 * scaleFactorX + 30 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY, 390 * scaleFactorX, panelH), stuntNameImage[i + 1], ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(78 * scaleFactorX, offsetY + scrollOffsetY + panelStartY, 156.5f * scaleFactorX, panelH), stuntNumImage[i + 1], ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(78 * scaleFactorX + 30 * scaleFactorX, offsetY + scrollOffsetY + panelStartY, 390 * scaleFactorX, panelH), stuntNameImage[i + 1], ScaleMode.StretchToFill);
 			// stars indexes starsImage directly, so that array needs an entry for every possible
 			// star count, including 0.
-			GUI.DrawTexture(new Rect(78 * scaleFactorX + 400 * scaleFactorX, offsetY + scrollOffsetY + (float)panelStartY, 78 * scaleFactorX, 75 * scaleFactorX), starsImage[sD.stuntData.stunt[i + 1].stars], ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(78 * scaleFactorX + 400 * scaleFactorX, offsetY + scrollOffsetY + panelStartY, 78 * scaleFactorX, 75 * scaleFactorX), starsImage[sD.stuntData.stunt[i + 1].stars], ScaleMode.StretchToFill);
 		}
 		// Trick ids are 1-based, hence the -1. Only counts of 1 to 3 draw gestures; any other
 		// value draws none.
@@ -913,19 +913,19 @@ public class StuntSelectPractice : MonoBehaviour
 		GUI.DrawTexture(new Rect(0, 0, 780.5f * scaleFactorX, 172 * scaleFactorX), mxsLogoImage, ScaleMode.StretchToFill);
 		if (homeButtonDown == 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX), homeHiImage, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX), homeHiImage, ScaleMode.StretchToFill);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX), homeLoImage, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX), homeLoImage, ScaleMode.StretchToFill);
 		}
 		if (goButtonDown == 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - (250 * scaleFactorX), (float)Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX), goHiImage, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(Screen.width - (250 * scaleFactorX), Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX), goHiImage, ScaleMode.StretchToFill);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width - (250 * scaleFactorX), (float)Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX), goLoImage, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(Screen.width - (250 * scaleFactorX), Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX), goLoImage, ScaleMode.StretchToFill);
 		}
 		// Fades are drawn from OnGUI, so their timing depends on how often OnGUI is called, not
 		// only on frame rate.
