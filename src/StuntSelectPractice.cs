@@ -116,7 +116,7 @@ public class StuntSelectPractice : MonoBehaviour
 
 	private float panelH;
 
-	private float currentcrollOffsetY;
+	private float currentScrollOffsetY;
 
 	private float scrollOffsetY;
 
@@ -471,7 +471,7 @@ public class StuntSelectPractice : MonoBehaviour
 					startMouseY = Input.mousePosition.y;
 					isScrolling = true;
 					startScrollY = mouseY;
-					currentcrollOffsetY = scrollOffsetY;
+					currentScrollOffsetY = scrollOffsetY;
 				}
 			}
 			if (Input.GetMouseButtonUp(0))
@@ -739,7 +739,7 @@ public class StuntSelectPractice : MonoBehaviour
 				// Dragging down gives a positive offset change. The offset is clamped to [-3 *
 				// licenseH, 0] so the last block cannot scroll past the marker.
 				scrollAmountY = startScrollY - (Screen.height - Input.mousePosition.y);
-				scrollOffsetY = currentcrollOffsetY - scrollAmountY;
+				scrollOffsetY = currentScrollOffsetY - scrollAmountY;
 				if (scrollOffsetY > 0)
 				{
 					scrollOffsetY = 0;
