@@ -82,17 +82,13 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
     private float gameElapsedTime;
     private float alphaLevel;
 
-    public TrophyRoomScript()
-    {
-    }
-
     public virtual void Start()
     {
         this.count2 = 0;
         // GUI layout is authored for 1024 by 768. Most rects scale both axes by scaleFactorX to
         // keep their proportions, for example by 2 on a 2048-wide screen.
-        this.scaleFactorX = (float)UnityEngine.Screen.width / 1024f;
-        this.scaleFactorY = (float)UnityEngine.Screen.height / 768f;
+        this.scaleFactorX = UnityEngine.Screen.width / 1024f;
+        this.scaleFactorY = UnityEngine.Screen.height / 768f;
         this.musicStatus = UnityEngine.PlayerPrefs.GetInt("musicStatus");
         this.sfxStatus = UnityEngine.PlayerPrefs.GetInt("sfxStatus");
         this.screenInFlag = true;
@@ -281,12 +277,11 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual bool IsInside(float xpos, float ypos, float x, float y, float w, float h)
     {
-        return !(xpos < x) && !(xpos > x + w) && !(ypos < y) && !(ypos > y + h) ? true : false;
+        return !(xpos < x) && !(xpos > x + w) && !(ypos < y) && !(ypos > y + h);
     }
 
     public virtual void Update()
     {
-        var trueValue = true;
         if (this.nextButtonDown == 1)
         {
             // The highlighted state lasts 0.3 seconds, then the button returns to its normal
@@ -317,13 +312,13 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
             {
                 // Input.mousePosition has its origin at the bottom left, while GUI rects start at
                 // the top left. Y is flipped before hit testing against the rects drawn in OnGUI.
-                this.mouseY = (float)UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y;
+                this.mouseY = UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y;
                 this.mouseX = UnityEngine.Input.mousePosition.x;
                 this.clickX = UnityEngine.Input.mousePosition.x;
                 this.clickY = UnityEngine.Input.mousePosition.y;
                 // The home button hit area must match the rect drawn in OnGUI: 175 by 90 reference
                 // units in the top-right corner. The height also scales by scaleFactorX.
-                if (this.IsInside(this.clickX, this.mouseY, (float)UnityEngine.Screen.width - 175 * this.scaleFactorX, (float)0, 175 * this.scaleFactorX, 90 * this.scaleFactorX) == trueValue)
+                if (this.IsInside(this.clickX, this.mouseY, UnityEngine.Screen.width - 175 * this.scaleFactorX, 0, 175 * this.scaleFactorX, 90 * this.scaleFactorX))
                 {
                     if (this.homeButtonDown == 0)
                     {
@@ -339,7 +334,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                         }
                     }
                 }
-                else if (this.IsInside(this.clickX, this.mouseY, (float)UnityEngine.Screen.width - 166 * this.scaleFactorX, (float)UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX) == trueValue)
+                else if (this.IsInside(this.clickX, this.mouseY, UnityEngine.Screen.width - 166 * this.scaleFactorX, UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX))
                 {
                     // A new press is ignored while a drag or any slide is running. Restarting
                     // would capture mid-slide poses as start points and lose the pending world
@@ -428,7 +423,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
             // therefore uses currentSwipeX and the fractions from the last frame of dragging.
             if (UnityEngine.Input.GetMouseButtonUp(0))
             {
-                if (this.isSwiping == trueValue)
+                if (this.isSwiping)
                 {
                     if (this.currentSwipeX > 0)
                     {
@@ -480,7 +475,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                 }
                 this.isSwiping = false;
             }
-            if (this.isSwiping == trueValue)
+            if (this.isSwiping)
             {
                 this.currentSwipeX = (UnityEngine.Input.mousePosition.x - this.startSwipeX) / this.scaleFactorX;
                 if (this.currentSwipeX > 0)
@@ -513,19 +508,19 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                 this.startTime1 = UnityEngine.Time.time;
                 this.UpdateWorldButtons();
             }
-            if (this.slideRightForwardNext == trueValue)
+            if (this.slideRightForwardNext)
             {
                 // The button-driven slide moves at a fixed 2.5 units per second rather than at
                 // speed. It starts from rest at the centre anchor.
                 this.distCovered1 = (UnityEngine.Time.time - this.startTime1) * 2.5f;
                 this.fracJourney1 = this.distCovered1 / this.journeyLengthR;
-                UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("=>slideRightForwardNext: fracJourney1[", (object)this.fracJourney1), "] distCovered1["), (object)this.distCovered1), "] journeyLengthR["), (object)this.journeyLengthR), "]")));
+                print("=>slideRightForwardNext: fracJourney1[" + this.fracJourney1 + "] distCovered1[" + this.distCovered1 + "] journeyLengthR[" + this.journeyLengthR + "]");
                 this.world1GO.transform.position = UnityEngine.Vector3.Lerp(this.currentPos1, this.world2RPosGO.transform.position, this.fracJourney1);
                 this.world1GO.transform.rotation = UnityEngine.Quaternion.Lerp(this.currentRot1, this.world2RPosGO.transform.rotation, this.fracJourney1);
                 this.world2LGO.transform.position = UnityEngine.Vector3.Lerp(this.currentPos2L, this.world1PosGO.transform.position, this.fracJourney1);
                 this.world2LGO.transform.rotation = UnityEngine.Quaternion.Lerp(this.currentRot2L, this.world1PosGO.transform.rotation, this.fracJourney1);
                 this.UpdateWorldButtons();
-                UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("=>slideRightForwardNext: world1GO.transform.position[", (object)this.world1GO.transform.position), "] world2RPosGO.transform.position["), (object)this.world2RPosGO.transform.position), "]")));
+                print("=>slideRightForwardNext: world1GO.transform.position[" + this.world1GO.transform.position + "] world2RPosGO.transform.position[" + this.world2RPosGO.transform.position + "]");
                 // Vector3.Lerp clamps t at 1, so once fracJourney1 reaches 1 the centre slot lands
                 // exactly on the right anchor. The equality check then fires, and the slot ring
                 // resets one world further on.
@@ -542,7 +537,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                     this.slideRightForwardNext = false;
                 }
             }
-            if (this.slideRightForward == trueValue)
+            if (this.slideRightForward)
             {
                 this.distCovered1 = (UnityEngine.Time.time - this.startTime1) * this.speed;
                 this.fracJourney1 = this.distCovered1 / this.journeyLengthR;
@@ -551,7 +546,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                 this.world2LGO.transform.position = UnityEngine.Vector3.Lerp(this.currentPos2L, this.world1PosGO.transform.position, this.fracJourney1);
                 this.world2LGO.transform.rotation = UnityEngine.Quaternion.Lerp(this.currentRot2L, this.world1PosGO.transform.rotation, this.fracJourney1);
                 this.UpdateWorldButtons();
-                UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("=>slideRightForward: world1GO.transform.position[", (object)this.world1GO.transform.position), "] world2RPosGO.transform.position["), (object)this.world2RPosGO.transform.position), "]")));
+                print("=>slideRightForward: world1GO.transform.position[" + this.world1GO.transform.position + "] world2RPosGO.transform.position[" + this.world2RPosGO.transform.position + "]");
                 if (this.world1GO.transform.position == this.world2RPosGO.transform.position)
                 {
                     this.currentWorld++;
@@ -563,7 +558,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                     this.slideRightForward = false;
                 }
             }
-            else if (this.slideRightBack == trueValue)
+            else if (this.slideRightBack)
             {
                 // Springing back uses the distance from the release point to the centre anchor, at
                 // the configured speed.
@@ -580,7 +575,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                     this.slideRightBack = false;
                 }
             }
-            else if (this.slideLeftForward == trueValue)
+            else if (this.slideLeftForward)
             {
                 this.distCovered1 = (UnityEngine.Time.time - this.startTime1) * this.speed;
                 this.fracJourney1 = this.distCovered1 / this.journeyLengthL;
@@ -602,7 +597,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
                     this.slideLeftForward = false;
                 }
             }
-            else if (this.slideLeftBack == trueValue)
+            else if (this.slideLeftBack)
             {
                 this.distCovered1 = (UnityEngine.Time.time - this.startTime1) * this.speed;
                 // Springing back on the left uses the distance from the release point to the
@@ -623,37 +618,36 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
 
     public virtual void OnGUI()
     {
-        var trueValue = true;
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)UnityEngine.Screen.height - 768 * this.scaleFactorX, 176 * this.scaleFactorX, 768 * this.scaleFactorX), this.overlayBotLeft);
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - 649 * this.scaleFactorX, (float)UnityEngine.Screen.height - 768 * this.scaleFactorX, 649 * this.scaleFactorX, 768 * this.scaleFactorX), this.overlayBotRight);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, UnityEngine.Screen.height - 768 * this.scaleFactorX, 176 * this.scaleFactorX, 768 * this.scaleFactorX), this.overlayBotLeft);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 649 * this.scaleFactorX, UnityEngine.Screen.height - 768 * this.scaleFactorX, 649 * this.scaleFactorX, 768 * this.scaleFactorX), this.overlayBotRight);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(15 * this.scaleFactorX, 15 * this.scaleFactorX, 390.5f * this.scaleFactorX, 86 * this.scaleFactorX), this.mxsLogoImage);
         // The title is drawn directly to the right of the logo, offset by the logo's 390.5 unit
         // width.
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(15 * this.scaleFactorX + 390.5f * this.scaleFactorX, 15 * this.scaleFactorX, 451 * this.scaleFactorX, 94 * this.scaleFactorX), this.trophyTitle);
         if (this.homeButtonDown == 1)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - 175 * this.scaleFactorX, (float)0, 175 * this.scaleFactorX, 90 * this.scaleFactorX), this.homeHiImage);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 175 * this.scaleFactorX, 0, 175 * this.scaleFactorX, 90 * this.scaleFactorX), this.homeHiImage);
         }
         else
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - 175 * this.scaleFactorX, (float)0, 175 * this.scaleFactorX, 90 * this.scaleFactorX), this.homeLoImage);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 175 * this.scaleFactorX, 0, 175 * this.scaleFactorX, 90 * this.scaleFactorX), this.homeLoImage);
         }
         // The highlighted image is shown while the 0.3 second press timer runs.
         if (this.nextButtonDown == 0)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - 166 * this.scaleFactorX, (float)UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX), this.nextLoImage);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 166 * this.scaleFactorX, UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX), this.nextLoImage);
         }
         else
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)UnityEngine.Screen.width - 166 * this.scaleFactorX, (float)UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX), this.nextHiImage);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 166 * this.scaleFactorX, UnityEngine.Screen.height - 80 * this.scaleFactorX, 166 * this.scaleFactorX, 80 * this.scaleFactorX), this.nextHiImage);
         }
         // The blackout is drawn after the buttons and overlays, so it covers them during both
         // fades.
-        if (this.screenInFlag == trueValue)
+        if (this.screenInFlag)
         {
             this.screenIn();
         }
-        if (this.switchingScene == trueValue)
+        if (this.switchingScene)
         {
             this.screenOut();
         }
@@ -665,10 +659,10 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void screenIn()
     {
-        UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, this.alphaLevel);
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.blackout);
+        UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, this.alphaLevel);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.blackout);
         // GUI.color is reset to opaque white so that later GUI draws are not tinted or faded.
-        UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, (float)1);
+        UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, 1);
         this.elapsedTime += UnityEngine.Time.deltaTime;
         if (this.elapsedTime > 0.042f)
         {
@@ -704,9 +698,9 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
     {
         // The trophy text is hidden while the screen fades out.
         this.displayText.showDisplayResults = 0;
-        UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, this.alphaLevel);
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.blackout);
-        UnityEngine.GUI.color = new UnityEngine.Color((float)1, (float)1, (float)1, (float)1);
+        UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, this.alphaLevel);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.blackout);
+        UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, 1);
         if (this.count > 24)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 193.25f * this.scaleFactorX, UnityEngine.Screen.height / 2 - 29 * this.scaleFactorX, 386.5f * this.scaleFactorX, 58 * this.scaleFactorX), this.loadingText);
@@ -730,9 +724,5 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
             this.elapsedTime = 0;
             this.alphaLevel += 0.041666668f;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
