@@ -7,7 +7,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
     public MXSMusicSFX musicSfx;
     private int musicStatus;
     private int sfxStatus;
-    private int count2;
+    private int fadeInCount;
     public int qualityLevel;
     public TrophyDisplayText displayText;
     public UnityEngine.Texture overlayBotLeft;
@@ -84,7 +84,7 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
 
     public virtual void Start()
     {
-        this.count2 = 0;
+        this.fadeInCount = 0;
         // GUI layout is authored for 1024 by 768. Most rects scale both axes by scaleFactorX to
         // keep their proportions, for example by 2 on a 2048-wide screen.
         this.scaleFactorX = UnityEngine.Screen.width / 1024f;
@@ -668,17 +668,17 @@ public class TrophyRoomScript : UnityEngine.MonoBehaviour {
         {
             this.elapsedTime = 0;
             this.alphaLevel -= 0.041666668f;
-            this.count2++;
+            this.fadeInCount++;
         }
-        // count2 equals 1 only after the first fade step, so the menu music starts once, early in
+        // fadeInCount equals 1 only after the first fade step, so the menu music starts once, early in
         // the fade, when music is switched on.
-        if (this.count2 == 1)
+        if (this.fadeInCount == 1)
         {
             if (this.musicStatus == 1)
             {
                 this.musicSfx.PlayMainMenuMusic();
             }
-            this.count2++;
+            this.fadeInCount++;
         }
         // Clamping to 0 lets screenOut start its fade-out from fully clear. Trophy text is shown
         // only after the fade-in.
