@@ -38,8 +38,8 @@ public class NarrativeScoring : MonoBehaviour
 
 	public virtual void Start()
 	{
-		scaleFactorX = (float)Screen.width / 1024f;
-		scaleFactorY = (float)Screen.height / 768f;
+		scaleFactorX = Screen.width / 1024f;
+		scaleFactorY = Screen.height / 768f;
 		// The panel rests a full screen height below its shown position while hidden.
 		offsetY = Screen.height;
 		speechData.SetUpSpeechData();
@@ -97,7 +97,7 @@ public class NarrativeScoring : MonoBehaviour
 		if (displayStatus == 3)
 		{
 			offsetY += speed * scaleFactorY;
-			if (offsetY >= (float)Screen.height)
+			if (offsetY >= Screen.height)
 			{
 				offsetY = Screen.height;
 				displayStatus = 0;
@@ -114,17 +114,13 @@ public class NarrativeScoring : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(0f, offsetY, Screen.width, Screen.height), narratorBg);
 			displayString = speechData.speech[narrativeID[currentPage]];
-			displayString = GUI.TextArea(new Rect((float)Screen.width - 600f * scaleFactorX, offsetY + 100f * scaleFactorX, 550f * scaleFactorX, 400f * scaleFactorX), displayString, mxsFont);
+			displayString = GUI.TextArea(new Rect(Screen.width - 600f * scaleFactorX, offsetY + 100f * scaleFactorX, 550f * scaleFactorX, 400f * scaleFactorX), displayString, mxsFont);
 			GUI.enabled = true;
 			// Skip is offered only when the panel is fully on screen.
-			if (displayStatus == 2 && GUI.Button(new Rect((float)Screen.width - 200f * scaleFactorX, (float)Screen.height - 150f * scaleFactorX, 150f * scaleFactorX, 50f * scaleFactorX), "SKIP"))
+			if (displayStatus == 2 && GUI.Button(new Rect(Screen.width - 200f * scaleFactorX, Screen.height - 150f * scaleFactorX, 150f * scaleFactorX, 50f * scaleFactorX), "SKIP"))
 			{
 				NextPage();
 			}
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
