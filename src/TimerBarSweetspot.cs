@@ -296,7 +296,4 @@ public class TimerBarSweetspot : MonoBehaviour {
 		}
 	}
 	
-	//------------------------------------
-	public virtual void Main () {}
-
 }

@@ -277,7 +277,4 @@ public class TimerBarSweetspotFTUE : MonoBehaviour {
 	}
 	}
 	
-	//------------------------------------
-	public virtual void Main () {}
-
 }

@@ -362,7 +362,4 @@ public class TimerBarSweetspotReverse : MonoBehaviour {
 		}
 	}
 	
-	//------------------------------------
-	public virtual void Main () {}
-
 }
