@@ -167,8 +167,6 @@ public class TimerBarSweetspot : MonoBehaviour {
 	//***********************************
 	public virtual void OnGUI () {
 		
-		bool tickTmp = true;
-		
 		if(startTimingBar == 1)
 		{
 		
@@ -182,9 +180,9 @@ public class TimerBarSweetspot : MonoBehaviour {
 			{
 				if(index == 0)
 				{
-					if ( (index == 0 && accuracyFeedback.ss1Hi == tickTmp) ||
-					(index == 1 && accuracyFeedback.ss2Hi == tickTmp) ||
-					(index == 2 && accuracyFeedback.ss3Hi == tickTmp) )
+					if ( (index == 0 && accuracyFeedback.ss1Hi) ||
+					(index == 1 && accuracyFeedback.ss2Hi) ||
+					(index == 2 && accuracyFeedback.ss3Hi) )
 					{
 						// Once a target is hit it advances one frame per OnGUI call and holds on
 						// the last texture. OnGUI runs several times per frame, so playback speed
@@ -220,9 +218,9 @@ public class TimerBarSweetspot : MonoBehaviour {
 				}
 				else if (index == 1)
 				{
-				 	if ( (index == 0 && accuracyFeedback.ss1Hi == tickTmp) ||
-					(index == 1 && accuracyFeedback.ss2Hi == tickTmp) ||
-					(index == 2 && accuracyFeedback.ss3Hi == tickTmp) )
+				 	if ( (index == 0 && accuracyFeedback.ss1Hi) ||
+					(index == 1 && accuracyFeedback.ss2Hi) ||
+					(index == 2 && accuracyFeedback.ss3Hi) )
 					{
 						timingIndex[index]++;
 						if (timingIndex[index] >= sweetspot.Length-1) 
@@ -254,9 +252,9 @@ public class TimerBarSweetspot : MonoBehaviour {
 				 }
 				else if (index == 2)
 				{
-				 	if ( (index == 0 && accuracyFeedback.ss1Hi == tickTmp) ||
-					(index == 1 && accuracyFeedback.ss2Hi == tickTmp) ||
-					(index == 2 && accuracyFeedback.ss3Hi == tickTmp) )
+				 	if ( (index == 0 && accuracyFeedback.ss1Hi) ||
+					(index == 1 && accuracyFeedback.ss2Hi) ||
+					(index == 2 && accuracyFeedback.ss3Hi) )
 					{
 						timingIndex[index]++;
 						if (timingIndex[index] >= sweetspot.Length-1) 

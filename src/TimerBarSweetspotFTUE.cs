@@ -164,8 +164,6 @@ public class TimerBarSweetspotFTUE : MonoBehaviour {
 	//***********************************
 	public virtual void OnGUI () {
 		
-	bool tickTmp = true;
-	
 	// Nothing is drawn during a replay.
 	if(game.replayStuntStatus == 0)
 	{
@@ -179,7 +177,7 @@ public class TimerBarSweetspotFTUE : MonoBehaviour {
 		{
 			// Targets not yet hit are drawn under the overlay; hit ones are skipped and redrawn
 			// after it.
-			if ( (index == 0 && accuracyFeedback.ss1Hi == tickTmp) || (index == 1 && accuracyFeedback.ss2Hi == tickTmp) || (index == 2 && accuracyFeedback.ss3Hi == tickTmp) )
+			if ( (index == 0 && accuracyFeedback.ss1Hi) || (index == 1 && accuracyFeedback.ss2Hi) || (index == 2 && accuracyFeedback.ss3Hi) )
 			{
 				continue;
 			}
@@ -193,9 +191,9 @@ public class TimerBarSweetspotFTUE : MonoBehaviour {
 		
 		for (index = sD.stuntData.stunt[gR.game.stuntType].numTricks -1; index >= 0; index--)
 		{
-			if ( (index == 0 && accuracyFeedback.ss1Hi == tickTmp) ||
-				 (index == 1 && accuracyFeedback.ss2Hi == tickTmp) ||
-				 (index == 2 && accuracyFeedback.ss3Hi == tickTmp) )
+			if ( (index == 0 && accuracyFeedback.ss1Hi) ||
+				 (index == 1 && accuracyFeedback.ss2Hi) ||
+				 (index == 2 && accuracyFeedback.ss3Hi) )
 			{
 
 					// The hit animation advances once per OnGUI call and holds on the last
