@@ -100,9 +100,7 @@ public GamePlayData gpd;
 	
 	public virtual void Update(){
 
-		bool a = true;
-
-		if(dogCamOn == a){
+		if(dogCamOn){
 
 
 			// Grows 0.05 per frame up to a cap of 1; Start already sets it to 1.
@@ -154,9 +152,7 @@ public GamePlayData gpd;
 	public virtual void OnGUI(){
 
 
-		bool a = true;
-
-		if(gpd.showSelectStuntScreen == a){
+		if(gpd.showSelectStuntScreen){
 
 
 		// At the 0.1 floor nothing is drawn.
@@ -197,8 +193,4 @@ public GamePlayData gpd;
 
 		}
 	}
-
-	
-	
-	public virtual void Main(){}
 }
