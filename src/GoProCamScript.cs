@@ -74,10 +74,6 @@ public class GoProCamScript : MonoBehaviour
 	
 	public float offTime;
 	
-	public GoProCamScript()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		dogCamOn = true;
@@ -96,8 +92,7 @@ public class GoProCamScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (dogCamOn == flag)
+		if (dogCamOn)
 		{
 				// Grows by 0.05 per frame, so full size from the 0.1 floor takes about 18 frames,
 				// depending on frame rate rather than time.
@@ -145,8 +140,7 @@ public class GoProCamScript : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (goProCamFlag == flag)
+		if (goProCamFlag)
 		{	
 			// At the 0.1 floor nothing is drawn, so a shrunk camera disappears rather than showing
 			// as a speck.
@@ -174,9 +168,5 @@ public class GoProCamScript : MonoBehaviour
 				GUI.DrawTexture(new Rect(camX,camY,camW,camH), camFrame);
 			}
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }
