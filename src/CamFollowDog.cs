@@ -19,6 +19,4 @@ public class CamFollowDog : MonoBehaviour
 	public virtual void OnGUI(){
 		
 	}
-	
-	public virtual void Main(){}
 }

@@ -14,6 +14,4 @@ public class CamLookAt : MonoBehaviour
 		transform.LookAt(target);
 		
 	}
-	
-	public virtual void Main(){}
 }

@@ -205,6 +205,4 @@ public class DirectorCamScript : MonoBehaviour
 		
 		journeyLength = Vector3.Distance(closeupRiderFrontLeftPos.transform.position, closeupRiderFrontRightPos.transform.position);
 	}
-
-	public virtual void Main(){}
 }
