@@ -20,10 +20,6 @@ public class MXSSFX : MonoBehaviour
 
 	public float pitchEngine;
 	
-	public MXSSFX()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		pitchEngine = 1f;
@@ -42,10 +38,6 @@ public class MXSSFX : MonoBehaviour
 	}
 	
 	public virtual void OnGUI()
-	{
-	}
-
-	public virtual void Main()
 	{
 	}
 }
