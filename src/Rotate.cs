@@ -12,10 +12,6 @@ public class Rotate : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void Update()
     {
-        this.transform.Rotate((float)0, (float)0, 6 * this.rotationsPerMinute * UnityEngine.Time.deltaTime);
-    }
-
-    public virtual void Main()
-    {
+        this.transform.Rotate(0, 0, 6 * this.rotationsPerMinute * UnityEngine.Time.deltaTime);
     }
 }
