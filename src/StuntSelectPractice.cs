@@ -445,7 +445,7 @@ public class StuntSelectPractice : MonoBehaviour
 				mouseX = Input.mousePosition.x;
 				clickX = Input.mousePosition.x;
 				clickY = Input.mousePosition.y;
-				if (true == IsInside(clickX, mouseY, Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX))
+				if (IsInside(clickX, mouseY, Screen.width - (175 * scaleFactorX), 0, 175 * scaleFactorX, 90 * scaleFactorX))
 				{
 					if (homeButtonDown == 0)
 					{
@@ -454,7 +454,7 @@ public class StuntSelectPractice : MonoBehaviour
 						riderBikeAnims.musicSfx.PlayButtonGo();
 					}
 				}
-				else if (true == IsInside(clickX, mouseY, Screen.width - (250 * scaleFactorX), Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX))
+				else if (IsInside(clickX, mouseY, Screen.width - (250 * scaleFactorX), Screen.height - (128 * scaleFactorX), 250 * scaleFactorX, 128 * scaleFactorX))
 				{
 					if (goButtonDown == 0)
 					{
@@ -482,7 +482,7 @@ public class StuntSelectPractice : MonoBehaviour
 				clickY = Input.mousePosition.y;
 				// Releases over the logo strip above panelStartY are ignored as taps and do not
 				// trigger a snap.
-				if (true == isScrolling && mouseY > panelStartY)
+				if (isScrolling && mouseY > panelStartY)
 				{
 					// A movement under 20 scaled units counts as a tap on a panel; anything longer
 					// counts as a swipe and snaps to the nearest panel.
@@ -496,7 +496,7 @@ public class StuntSelectPractice : MonoBehaviour
 							// Panel hit boxes repeat the layout in OnGUI: blocks start at
 							// multiples of licenseH and panels stack by panelH within a block.
 							// These offsets must change together with the drawing code.
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON NOVICE STUNT 01");
 								currentStunt = 1;
@@ -505,7 +505,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON NOVICE STUNT 02");
 								currentStunt = 2;
@@ -514,7 +514,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON NOVICE STUNT 03");
 								currentStunt = 3;
@@ -523,7 +523,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON NOVICE STUNT 04");
 								currentStunt = 4;
@@ -532,7 +532,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON NOVICE STUNT 05");
 								currentStunt = 5;
@@ -541,7 +541,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON AMATUER STUNT 06");
 								// From here on, a locked stunt still scrolls to the marker but
@@ -555,7 +555,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON AMATUER STUNT 07");
 								if (sD.stuntData.stunt[7].locked == 0)
@@ -567,7 +567,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON AMATUER STUNT 08");
 								if (sD.stuntData.stunt[8].locked == 0)
@@ -579,7 +579,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON AMATUER STUNT 09");
 								if (sD.stuntData.stunt[9].locked == 0)
@@ -591,7 +591,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 1 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON AMATUER STUNT 10");
 								if (sD.stuntData.stunt[10].locked == 0)
@@ -603,7 +603,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON PROFESSIONAL STUNT 11");
 								if (sD.stuntData.stunt[11].locked == 0)
@@ -615,7 +615,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON PROFESSIONAL STUNT 12");
 								if (sD.stuntData.stunt[12].locked == 0)
@@ -627,7 +627,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON PROFESSIONAL STUNT 13");
 								if (sD.stuntData.stunt[13].locked == 0)
@@ -639,7 +639,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON PROFESSIONAL STUNT 14");
 								if (sD.stuntData.stunt[14].locked == 0)
@@ -651,7 +651,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 2 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON PROFESSIONAL STUNT 15");
 								if (sD.stuntData.stunt[15].locked == 0)
@@ -663,7 +663,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON ADVANCED STUNT 16");
 								if (sD.stuntData.stunt[16].locked == 0)
@@ -675,7 +675,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 1 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON ADVANCED STUNT 17");
 								if (sD.stuntData.stunt[17].locked == 0)
@@ -687,7 +687,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 2 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON ADVANCED STUNT 18");
 								if (sD.stuntData.stunt[18].locked == 0)
@@ -699,7 +699,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 3 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON ADVANCED STUNT 19");
 								if (sD.stuntData.stunt[19].locked == 0)
@@ -711,7 +711,7 @@ public class StuntSelectPractice : MonoBehaviour
 								CheckInstantSlide();
 								riderBikeAnims.musicSfx.PlayButtonSelect();
 							}
-							if (true == IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
+							if (IsInside(clickX, mouseY, 90 * scaleFactorX, panelStartY + licenseH * 3 + panelH * 4 + scrollOffsetY, 450 * scaleFactorX, panelH))
 							{
 								print("->CLICKED ON ADVANCED STUNT 20");
 								if (sD.stuntData.stunt[20].locked == 0)
@@ -732,7 +732,7 @@ public class StuntSelectPractice : MonoBehaviour
 				}
 				isScrolling = false;
 			}
-			if (true == isScrolling)
+			if (isScrolling)
 			{
 				mouseY = Screen.height - Input.mousePosition.y;
 				lastMouseY = mouseY;
@@ -756,7 +756,7 @@ public class StuntSelectPractice : MonoBehaviour
 				}
 			}
 			float speed;
-			if (true == instantSlideUp)
+			if (instantSlideUp)
 			{
 				if (scrollOffsetY > targetScrollOffsetY)
 				{
@@ -781,7 +781,7 @@ public class StuntSelectPractice : MonoBehaviour
 				}
 			}
 			float speed2;
-			if (true == instantSlideDown)
+			if (instantSlideDown)
 			{
 				if (scrollOffsetY < targetScrollOffsetY)
 				{
@@ -929,11 +929,11 @@ public class StuntSelectPractice : MonoBehaviour
 		}
 		// Fades are drawn from OnGUI, so their timing depends on how often OnGUI is called, not
 		// only on frame rate.
-		if (true == screenInFlag)
+		if (screenInFlag)
 		{
 			screenIn();
 		}
-		if (true == switchingScene)
+		if (switchingScene)
 		{
 			screenOut();
 		}
