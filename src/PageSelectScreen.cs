@@ -49,7 +49,7 @@ public class PageSelectScreen : MonoBehaviour
 	
 	public float panelGapW;
 	
-	bool isSlidingHorixontal;
+	bool isSlidingHorizontal;
 		
 	public virtual void Start() 
 	{

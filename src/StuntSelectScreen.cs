@@ -139,7 +139,7 @@ public class StuntSelectScreen : MonoBehaviour {
 
 	float stuntBgYPos;    //used to adjust GUI height VS screen ratio
 	float stuntBgYPosHi;    
-	bool isSlidingHorixontal;
+	bool isSlidingHorizontal;
 	float centreX;
 
 	
