@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class SmallJobTests
+public class SmallScriptTests
 {
 	[Fact]
 	public void NarratorSlidesOnShowsEachPageSkipsAndSlidesOffAfterTheLast()
