@@ -479,26 +479,26 @@ public class StuntSelectScreen : MonoBehaviour {
 				distanceSwiped = startSwipe - Input.mousePosition.x;
 			
 				buttonsMoved = distanceSwiped / stuntBtnW;
-				int tmpValue = 0;
-				int tmpValue2 = (int)buttonsMoved;
+				int roundUp = 0;
+				int wholeButtonsMoved = (int)buttonsMoved;
 				// Split into whole buttons and the fraction, e.g. stuntBtnW 100 and a 230 px swipe
 				// give 2.3: fraction 0.3 is under half, so it eases back right to land 2 buttons
 				// on; 260 px gives 2.6 and moves on to 3 buttons.
-				buttonFractionMoved = buttonsMoved - tmpValue2;
+				buttonFractionMoved = buttonsMoved - wholeButtonsMoved;
 
 				if (buttonsMoved > 0) {
 					if (buttonFractionMoved > 0.5f) {
-						tmpValue = 1;
+						roundUp = 1;
 						shouldShiftLeftFlag = true;
 						shouldShiftRightFlag = false;
 					} else {
 						shouldShiftRightFlag = true;
 						shouldShiftLeftFlag = false;
 					}
-					slidingStunt = tmpValue2 + tmpValue;
+					slidingStunt = wholeButtonsMoved + roundUp;
 				} else if (buttonsMoved < 0) {
 					if (Mathf.Abs(buttonFractionMoved) > 0.5f) {
-						tmpValue = 1;
+						roundUp = 1;
 						shouldShiftRightFlag = true;
 						shouldShiftLeftFlag = false;
 					} else {
@@ -506,7 +506,7 @@ public class StuntSelectScreen : MonoBehaviour {
 						shouldShiftRightFlag = false;
 					}
 					// Leftward results are negative, e.g. -2.6 gives slidingStunt -3.
-					slidingStunt = 0 - Mathf.Abs(tmpValue2) - tmpValue;
+					slidingStunt = 0 - Mathf.Abs(wholeButtonsMoved) - roundUp;
 				}		
 			}
 			
@@ -654,15 +654,15 @@ public class StuntSelectScreen : MonoBehaviour {
 			
 			if (shiftLeftFlag == true) {
 				buttonSlideOffset -= Time.deltaTime * slideSpeed;
-				float tmpValueX1 = 0;
+				float slideEndOffset = 0;
 				// The slide only covers the part of a button still missing, e.g. a fraction of 0.6
 				// dragged left leaves 0.4 of a button to travel.
 				if (buttonsMoved < 0) {
-					tmpValueX1 = 0 - stuntBtnW * Mathf.Abs(buttonFractionMoved);
+					slideEndOffset = 0 - stuntBtnW * Mathf.Abs(buttonFractionMoved);
 				} else {
-					tmpValueX1 = 0 - stuntBtnW * (1 - Mathf.Abs(buttonFractionMoved));
+					slideEndOffset = 0 - stuntBtnW * (1 - Mathf.Abs(buttonFractionMoved));
 				}
-				if (buttonSlideOffset < tmpValueX1) { 
+				if (buttonSlideOffset < slideEndOffset) { 
 					shiftLeftFlag = false;
 					buttonSlideOffset = 0;
 					// Wraps the new centre into 1..maxWorld, e.g. maxWorld 20, currentWorld 19 and
@@ -684,13 +684,13 @@ public class StuntSelectScreen : MonoBehaviour {
 			
 			if (shiftRightFlag == true) {
 				buttonSlideOffset += Time.deltaTime * slideSpeed;
-				float tmpValueX2 = 0;				
+				float slideEndOffset = 0;				
 				if (buttonsMoved < 0) {
-					tmpValueX2 = 0 + stuntBtnW * (1 - Mathf.Abs(buttonFractionMoved));
+					slideEndOffset = 0 + stuntBtnW * (1 - Mathf.Abs(buttonFractionMoved));
 				} else {
-					tmpValueX2 = 0 + stuntBtnW * Mathf.Abs(buttonFractionMoved);
+					slideEndOffset = 0 + stuntBtnW * Mathf.Abs(buttonFractionMoved);
 				}
-				if (buttonSlideOffset > tmpValueX2) {
+				if (buttonSlideOffset > slideEndOffset) {
 					shiftRightFlag = false;
 					buttonSlideOffset = 0;
 					if (currentWorld + slidingStunt > maxWorld) 
@@ -706,11 +706,11 @@ public class StuntSelectScreen : MonoBehaviour {
 			
 			// MANUAL CLICKING SCROLLING
 			if (instantSlideLeft == true) {
-				float tmpValue2 = (0 - stuntBtnW * Mathf.Abs(slidingStunt));
+				float slideEndOffset = (0 - stuntBtnW * Mathf.Abs(slidingStunt));
 				// Speed is multiplied by the number of buttons to travel, so a tap of 1 or 3
 				// buttons takes about the same time.
 				buttonSlideOffset -= Time.deltaTime * (slideSpeed * Mathf.Abs(slidingStunt)); 
-				if (buttonSlideOffset < tmpValue2) {
+				if (buttonSlideOffset < slideEndOffset) {
 					instantSlideLeft = false;
 					buttonSlideOffset = 0;
 					if (currentWorld + slidingStunt > maxWorld) 
@@ -725,9 +725,9 @@ public class StuntSelectScreen : MonoBehaviour {
 				}
 			}
 			if (instantSlideRight == true) {
-				float tmpValue3 = (0 + stuntBtnW * Mathf.Abs(slidingStunt));
+				float slideEndOffset = (0 + stuntBtnW * Mathf.Abs(slidingStunt));
 				buttonSlideOffset += Time.deltaTime * (slideSpeed * Mathf.Abs(slidingStunt));
-				if (buttonSlideOffset > tmpValue3) {
+				if (buttonSlideOffset > slideEndOffset) {
 					instantSlideRight = false;
 					buttonSlideOffset = 0;
 					if (currentWorld + slidingStunt > maxWorld) 
